@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace AT.Librarys.Container.Service
 {

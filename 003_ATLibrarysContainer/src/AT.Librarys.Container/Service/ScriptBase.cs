@@ -1,4 +1,4 @@
-using DS;
+using static AT.Librarys.Container.DS;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

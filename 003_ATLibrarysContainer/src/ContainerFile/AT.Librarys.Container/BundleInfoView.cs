@@ -53,7 +53,7 @@ namespace AT.Librarys.Container
         /// <summary>
         /// 服务集合
         /// </summary>
-        public List<BundleManifest.ServiceData> Services { get; set; }
+        public List<UIShell.OSGi.Configuration.BundleManifest.ServiceData> Services { get; set; }
         /// <summary>
         /// 拓展点集合
         /// </summary>

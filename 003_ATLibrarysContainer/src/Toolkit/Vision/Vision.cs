@@ -192,7 +192,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
     /// <summary>
     /// 模板匹配服务接口
     /// </summary>
-    public interface IFindModelServe : IToolkitServe, IToolkitBase, IModuleBase
+    public interface IFindModelServe : IToolkitBaseServe, IToolkitBase, IModuleBase
     {
         IWindowImage WindowImage { get; set; }
 
@@ -346,7 +346,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
     /// <summary>
     /// 分割接口
     /// </summary>
-    public interface ISegmentation : IToolkitServe, IToolkitBase, IModuleBase
+    public interface ISegmentation : IToolkitBaseServe, IToolkitBase, IModuleBase
     {
         IWindowImage WindowImage { get; set; }
 

@@ -657,7 +657,7 @@ namespace AT.Librarys.Container
 
                         string ctrlName = control.Tag.ToString();
 
-                        var item = config.StationPermissionItems.Find(p => p.StationName == stationName)
+                        var item = Config.StationPermissionItems.Find(p => p.StationName == stationName)
                             ?.Items.Find(p => p.UserLevel == curUserLevel)
                             ?.PermissionControls.Find(p=>p.Name== ctrlName);
 

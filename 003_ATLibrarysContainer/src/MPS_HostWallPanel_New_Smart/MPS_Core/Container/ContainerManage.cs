@@ -731,7 +731,7 @@ namespace AT.Librarys.Container
                 {
                     if (string.IsNullOrEmpty(item.InterfaceFullName))
                     {
-                        item.StationName = string.Empty;
+                        item.InterfaceFullName = string.Empty;
                     }
 
                     if (item.InterfaceFullName == interfaceName)
@@ -1193,10 +1193,10 @@ namespace AT.Librarys.Container
         {
             try
             {
-                var name = Path.GetFileNameWithoutExtension(bundleInfo.BundleData.Path);
+                var name = Path.GetFileName(bundleInfo.BundleData.Path);
                 if (string.IsNullOrEmpty(name))
                 {
-                    name = Path.GetFileNameWithoutExtension(Path.GetDirectoryName(bundleInfo.BundleData.Path));
+                    name = Path.GetFileName(Path.GetDirectoryName(bundleInfo.BundleData.Path));
                 }
 
                 return FileVersionInfo.GetVersionInfo(bundleInfo.BundleData.Path + "\\" + name + ".dll").FileVersion;
@@ -1212,11 +1212,11 @@ namespace AT.Librarys.Container
         {
             try
             {
-                var name = Path.GetFileNameWithoutExtension(context.Bundle.Location);
+                var name = Path.GetFileName(context.Bundle.Location);
 
                 if (string.IsNullOrEmpty(name))
                 {
-                    name = Path.GetFileNameWithoutExtension(Path.GetDirectoryName(context.Bundle.Location));
+                    name = Path.GetFileName(Path.GetDirectoryName(context.Bundle.Location));
                 }
 
                 return FileVersionInfo.GetVersionInfo(context.Bundle.Location + "\\" + name + ".dll").FileVersion;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace AT.Librarys.Container.Toolkit.Vision
 {
