@@ -368,21 +368,7 @@ namespace AT.Service.Configuration.Model
 
                     if (EnableValueChangeLog)
                     {
-                        #region 记录值更改记录 
-
-                        var messages = TypeValueChange(column, config);
-                        foreach (var item in messages)
-                        {
-                            if ((item.OldValue is string) && string.IsNullOrEmpty(item.OldValue as string) && item.NewValue == null)
-                                continue;
-                            if (item.OldValue == null && (item.NewValue is string) && string.IsNullOrEmpty(item.NewValue as string))
-                                continue;
-                            if (item.Name == "LastModifyTime")
-                                continue;
-                            DS.NotifyG.Add("配置修改", string.Format("{0} {1} {2}({3})  {4} -> {5}", item.Operation, config.InstanceName, item.DisplayName, item.Name, item.OldValue, item.NewValue));
-                        }
-
-                        #endregion 记录值更改记录  
+                        LogValueChange(config, TypeValueChange(column, config));
                     }
 
                     return result;
@@ -397,7 +383,28 @@ namespace AT.Service.Configuration.Model
             }
         }
 
-        private List<PropertyValue> TypeValueChange(object oldInstance, object newInstance)
+        /// <summary>
+        /// 记录值更改记录
+        /// </summary>
+        internal static void LogValueChange(ConfigBase config, List<PropertyValue> messages)
+        {
+            #region 记录值更改记录 
+
+            foreach (var item in messages)
+            {
+                if ((item.OldValue is string) && string.IsNullOrEmpty(item.OldValue as string) && item.NewValue == null)
+                    continue;
+                if (item.OldValue == null && (item.NewValue is string) && string.IsNullOrEmpty(item.NewValue as string))
+                    continue;
+                if (item.Name == "LastModifyTime")
+                    continue;
+                DS.NotifyG.Add("配置修改", string.Format("{0} {1} {2}({3})  {4} -> {5}", item.Operation, config.InstanceName, item.DisplayName, item.Name, item.OldValue, item.NewValue));
+            }
+
+            #endregion 记录值更改记录  
+        }
+
+        internal List<PropertyValue> TypeValueChange(object oldInstance, object newInstance)
         {
             var result = new List<PropertyValue>();
             try
