@@ -1,9 +1,15 @@
+using AT.Devices;
 using AT.Librarys.Container;
+using AT.Librarys.Container.Device;
 using AT.Librarys.Container.Service;
+using AT.Librarys.Container.Station;
+using AT.Librarys.Container.Toolkit.Communication;
+using AT.Librarys.Container.Toolkit.Vision;
 using AT.Shell;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using UIShell.OSGi;
 
@@ -20,6 +26,7 @@ namespace AT.Host
         static readonly Dictionary<string, Action> Commands = new Dictionary<string, Action>
         {
             ["query"] = () => DS.ShowDataQueryView(),
+            ["script"] = RunScript,
         };
 
         [STAThread]
@@ -70,6 +77,32 @@ namespace AT.Host
             Application.Run(context);
             runtime.Stop();
             return 0;
+        }
+
+        /// <summary>
+        /// 脚本宿主的部分: 以脚本查找的名称注册设备替身, PLC 置 D9004 = 1 (触发),
+        /// 像程序一样运行工作区脚本 (Constructor, 然后 Execute), 打印脚本写给 PLC 的寄存器
+        /// </summary>
+        static void RunScript()
+        {
+            var plc = new CommPLC { InstanceName = "前段PLC", ModuleName = nameof(CommPLC) };
+            var robot = new RobotClient { InstanceName = "撕膜区机器人", ModuleName = nameof(RobotClient) };
+            var window = new WindowImage { InstanceName = "01撕膜区入料定位窗体", ModuleName = nameof(WindowImage), PixelEquivalent = 0.05 };
+            var camera = new GrabImage { InstanceName = "01撕膜区入料相机", ModuleName = nameof(GrabImage), WindowImage = window, Part = new CPointAngle(212.5, 347.25, 15) };
+            var station = new PositionStation { InstanceName = "01撕膜区入料定位", StationName = "01撕膜区入料定位", ModuleName = nameof(PositionStation), GrabImage = camera, WindowImage = window };
+            ContainerManage.Instance.AddOrUpdate<ICommPLC>(null, plc.InstanceName, plc.ModuleName, plc);
+            ContainerManage.Instance.AddOrUpdate<ITCPClient>(null, robot.InstanceName, robot.ModuleName, robot);
+            ContainerManage.Instance.AddOrUpdate<IPositionStation>(null, station.InstanceName, station.ModuleName, station);
+
+            plc.Connect();
+            plc.Write(CommDataType.Int16, "D9004", "1");
+            var start = plc.Written.Count;
+
+            var script = new ScriptStation();
+            Console.WriteLine("Constructor: " + script.Constructor());
+            Console.WriteLine("Execute: " + (script.Execute()?.ToString() ?? "null"));
+            foreach (var line in plc.Written.Skip(start))
+                Console.WriteLine("PLC写入 " + line);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using AT.Librarys.Container;
-using AT.Librarys.Container.DS;
+using static AT.Librarys.Container.DS;
 using AT.Librarys.Container.Toolkit;
 using AT.Librarys.Container.Toolkit.Communication;
 using AT.Librarys.Container.Toolkit.Vision;
