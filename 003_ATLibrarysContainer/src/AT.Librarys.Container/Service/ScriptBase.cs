@@ -149,9 +149,7 @@ namespace AT.Librarys.Container.Service
                             }
                         }
                     }
-
-                    var effectiveVariables = CompareProperties(list, list2);
-                    if (!effectiveVariables)
+                    else if (!CompareProperties(list, list2))
                     {
                         return false;
                     }
