@@ -392,15 +392,12 @@ namespace AT.Librarys.Container.Toolkit.Vision
             nx /= L; ny /= L; nz /= L;
 
             var center = new CPoint3(nx * d, ny * d, nz * d);
-            double pitch = Math.Asin(-nz);
-            double cosPitch = Math.Cos(pitch);
-            double yaw = Math.Atan2(nx, Math.Abs(cosPitch) < 1e-9 ? 1e-9 : cosPitch);
-            double roll = Math.Atan2(ny, Math.Abs(nz) < 1e-9 ? 1e-9 : nz);
+            var plane = ToPlane3(nx, ny, nz, d, null, false);
 
             return new CPlane3(center,
-                rotXDeg: roll * 180.0 / Math.PI,
-                rotYDeg: pitch * 180.0 / Math.PI,
-                rotZDeg: yaw * 180.0 / Math.PI,
+                rotXDeg: plane.RotX,
+                rotYDeg: plane.RotY,
+                rotZDeg: plane.RotZ,
                 lengthX: lengthX,
                 lengthY: lengthY);
         }
@@ -468,10 +465,9 @@ namespace AT.Librarys.Container.Toolkit.Vision
             double nyF = ny_;
             double nzF = nz_;
 
-            double pitch = Math.Asin(-nzF);
-            double cosPitch = Math.Cos(pitch);
-            double yaw = Math.Atan2(nxF, Math.Abs(cosPitch) < 1e-9 ? 1e-9 : cosPitch);
-            double roll = Math.Atan2(nyF, Math.Abs(nzF) < 1e-9 ? 1e-9 : nzF);
+            double pitch = Math.Asin(-pz__);
+            double yaw = Math.Atan2(py_, px_);
+            double roll = Math.Atan2(sz_, nzF);
 
             return new CPlane3(new CPoint3(cx, cy, cz),
                 rotXDeg: roll * 180.0 / Math.PI,
