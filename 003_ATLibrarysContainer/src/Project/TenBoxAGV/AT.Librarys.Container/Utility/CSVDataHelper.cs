@@ -241,7 +241,7 @@ namespace AT.Librarys.Container.Utility
                     }
                 }
                 if (csvRows != null)
-                    for (int i = 1; i < csvRows.Length; i++)
+                    for (int i = IsReadTitle ? 1 : 0; i < csvRows.Length; i++)
                     {
                         if (csvRows[i] == "") continue;
                         #region 赋值
@@ -298,7 +298,7 @@ namespace AT.Librarys.Container.Utility
                 {
                     if (f.Extension != ".csv") continue;
                     int a = int.Parse(DateTime.Now.AddDays(-HowManyDays).ToString("yyyyMMdd"));
-                    if (a >= int.Parse(f.CreationTime.ToString("yyyyMMdd"))) File.Delete($@"{fileFolderPath}\{f}");
+                    if (a >= int.Parse(f.CreationTime.ToString("yyyyMMdd"))) File.Delete($@"{fileFolderPath}\{f.Name}");
                 }
             }
             catch (Exception ex)
