@@ -214,7 +214,8 @@ namespace DevExpress.XtraLayout
             {
                 Size measured = string.IsNullOrEmpty(item.Text) ? Size.Empty : TextRenderer.MeasureText(item.Text, Font);
                 int tw = item.TextSize.Width > 0 ? Sx(item.TextSize.Width) : measured.Width;
-                int th = item.TextSize.Height > 0 ? Sy(item.TextSize.Height) : measured.Height;
+                // 比文字行矮时 Mono 的 Label 不画文字, 故至少取文字的高度
+                int th = Math.Max(item.TextSize.Height > 0 ? Sy(item.TextSize.Height) : 0, measured.Height);
                 th = Math.Min(th, inner.Height);
                 tw = Math.Min(tw, inner.Width);
                 switch (item.TextLocation)

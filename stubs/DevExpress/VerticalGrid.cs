@@ -49,6 +49,16 @@ namespace DevExpress.XtraVerticalGrid
         public void BeginInit() { }
         public void EndInit() { }
 
+        // 窗体自动缩放时 Mono 把 PropertyGrid 的表格缩放两次 (外框 BorderHelperControl 按新大小重设它之后又缩放它),
+        // 表格只占外框的一部分; 这里按外框重设 (外框留 1 像素边)
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            foreach (Control frame in Controls)
+                if (frame.GetType().Name == "BorderHelperControl" && frame.Controls.Count == 1)
+                    frame.Controls[0].Bounds = new Rectangle(1, 1, frame.ClientSize.Width - 2, frame.ClientSize.Height - 2);
+        }
+
         protected override void OnSelectedObjectsChanged(EventArgs e)
         {
             base.OnSelectedObjectsChanged(e);

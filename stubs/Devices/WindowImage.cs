@@ -16,7 +16,7 @@ namespace AT.Devices
     /// </summary>
     public class WindowImage : ToolkitBase<ConfigBase>, IWindowImage
     {
-        private readonly PictureBox pictureBox = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom };
+        private PictureBox pictureBox = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom };
         private UserControl panel;
 
         public double PixelEquivalent { get; set; } = 1;
@@ -51,11 +51,19 @@ namespace AT.Devices
         {
             if (panel == null || panel.IsDisposed)
             {
+                // 面板随关闭的窗体释放后, 重建图片框并显示当前的图
+                if (pictureBox.IsDisposed)
+                    pictureBox = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, Image = Image?.Object as System.Drawing.Image };
                 panel = new UserControl { Dock = DockStyle.Fill };
                 panel.Controls.Add(pictureBox);
             }
             return panel;
         }
+
+        /// <summary>
+        /// 各模式(如工位调试的 DeviceMode.调试)下的界面都是 GetUICtl() 的那一个
+        /// </summary>
+        public override UserControl GetUICtl(object para) => GetUICtl();
 
         public void WindowFit() => NotImplemented<object>(nameof(WindowFit));
         public void ShowWindowTop() => NotImplemented<object>(nameof(ShowWindowTop));

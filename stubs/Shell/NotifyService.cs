@@ -11,7 +11,7 @@ namespace AT.Shell
     /// </summary>
     public class NotifyService : ServiceBase<ConfigBase>, INotifyService
     {
-        private readonly ListBox listBox = new ListBox { Dock = DockStyle.Fill, HorizontalScrollbar = true };
+        private ListBox listBox = new ListBox { Dock = DockStyle.Fill, HorizontalScrollbar = true };
         private UserControl panel;
 
         /// <summary>
@@ -33,6 +33,12 @@ namespace AT.Shell
         {
             if (panel == null || panel.IsDisposed)
             {
+                // 面板随关闭的窗体释放后, 重建列表并带上已有的通知
+                if (listBox.IsDisposed)
+                {
+                    listBox = new ListBox { Dock = DockStyle.Fill, HorizontalScrollbar = true };
+                    lock (Lines) { listBox.Items.AddRange(Lines.ToArray()); }
+                }
                 panel = new UserControl { Dock = DockStyle.Fill };
                 panel.Controls.Add(listBox);
             }
