@@ -25,8 +25,22 @@ namespace AT.Host
         /// </summary>
         static readonly Dictionary<string, Action> Commands = new Dictionary<string, Action>
         {
-            ["query"] = () => DS.ShowDataQueryView(),
+            ["query"] = () => { RunScript(); DS.ShowDataQueryView(); },
             ["script"] = RunScript,
+            ["debug"] = () => { RunScript(); DS.ShowDebugView("01撕膜区入料定位"); },
+            ["station"] = () =>
+            {
+                RunScript();
+                var station = DS.Get<IPositionStation>("01撕膜区入料定位");
+                ContainerManage.Instance.AddOrUpdate<IWindowImage>(null, station.WindowImage.InstanceName, station.WindowImage.ModuleName, station.WindowImage);
+                DS.ShowStationView(station.InstanceName);
+            },
+            ["log"] = () => DS.ShowLogView(),
+            ["setting"] = () => DS.ShowSettingView(),
+            ["about"] = () => DS.ShowAboutView(),
+            ["name"] = () => { var dialog = new AT.Librarys.Container.View.InputNameDialog(); if (dialog.ShowDialog() == DialogResult.OK) Console.WriteLine("名称: " + dialog.InputName); },
+            ["sn"] = () => { var dialog = new AT.Librarys.Container.View.InputSnDialog(); if (dialog.ShowDialog() == DialogResult.OK) Console.WriteLine("条码: " + dialog.InputSn); },
+            ["property"] = () => new AT.Librarys.Container.View.PropertyView { Para = DS.Config }.Show(),
         };
 
         [STAThread]
