@@ -27,6 +27,7 @@ namespace AT.Host
         {
             ["query"] = () => { RunScript(); DS.ShowDataQueryView(); },
             ["script"] = RunScript,
+            ["product"] = () => DS.ProductModelService.ShowEditView(),
             ["debug"] = () => { RunScript(); DS.ShowDebugView("01撕膜区入料定位"); },
             ["station"] = () =>
             {
@@ -41,6 +42,7 @@ namespace AT.Host
             ["name"] = () => { var dialog = new AT.Librarys.Container.View.InputNameDialog(); if (dialog.ShowDialog() == DialogResult.OK) Console.WriteLine("名称: " + dialog.InputName); },
             ["sn"] = () => { var dialog = new AT.Librarys.Container.View.InputSnDialog(); if (dialog.ShowDialog() == DialogResult.OK) Console.WriteLine("条码: " + dialog.InputSn); },
             ["property"] = () => new AT.Librarys.Container.View.PropertyView { Para = DS.Config }.Show(),
+            ["store"] = () => DS.StoreService.ShowStoreView(),
         };
 
         [STAThread]
