@@ -60,6 +60,11 @@ namespace AT.SystemD.StoreClient.ServiceReference1 {
     public class StoreServiceClient : System.ServiceModel.ClientBase<IStoreService>, IStoreService {
         
         public StoreServiceClient() {
+            // 端点取自程序配置; 环境变量 AT_STORE_PORT 给出时换用它的端口
+            string port = System.Environment.GetEnvironmentVariable("AT_STORE_PORT");
+            if (!string.IsNullOrEmpty(port))
+                this.Endpoint.Address = new System.ServiceModel.EndpointAddress(new System.UriBuilder(this.Endpoint.Address.Uri) { Port = int.Parse(port) }.Uri);
+            this.Endpoint.Behaviors.Add(new SyncContextFreeBehavior());
         }
         
         public StoreServiceClient(string endpointConfigurationName) : 
@@ -247,14 +252,15 @@ namespace AT.SystemD.StoreClient.ServiceReference1 {
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        ModelResult IStoreService.GetModule(ParaBase request)
+        ModelResult IStoreService.GetModule(ModuleIDPara request)
         {
             return base.Channel.GetModule(request);
         }
 
-        public bool GetModule(string OperationID, out bool IsSuccess, out string Message, out Module Module)
+        public bool GetModule(string ModuleID, string OperationID, out bool IsSuccess, out string Message, out Module Module)
         {
-            ParaBase inValue = new ParaBase();
+            ModuleIDPara inValue = new ModuleIDPara();
+            inValue.ModuleID = ModuleID;
             inValue.OperationID = OperationID;
             ModelResult retVal = ((IStoreService)(this)).GetModule(inValue);
             IsSuccess = retVal.IsSuccess;
@@ -264,14 +270,15 @@ namespace AT.SystemD.StoreClient.ServiceReference1 {
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        System.Threading.Tasks.Task<ModelResult> IStoreService.GetModuleAsync(ParaBase request)
+        System.Threading.Tasks.Task<ModelResult> IStoreService.GetModuleAsync(ModuleIDPara request)
         {
             return base.Channel.GetModuleAsync(request);
         }
 
-        public System.Threading.Tasks.Task<ModelResult> GetModuleAsync(string OperationID)
+        public System.Threading.Tasks.Task<ModelResult> GetModuleAsync(string ModuleID, string OperationID)
         {
-            ParaBase inValue = new ParaBase();
+            ModuleIDPara inValue = new ModuleIDPara();
+            inValue.ModuleID = ModuleID;
             inValue.OperationID = OperationID;
             return ((IStoreService)(this)).GetModuleAsync(inValue);
         }

@@ -2,7 +2,7 @@ using AT.Service.StoreClient.Model;
 using UIShell.OSGi;
 using AT.Librarys.Container;
 using AT.Librarys.Container.Service;
-using AT.Librarys.Container.DS;
+using static AT.Librarys.Container.DS;
 
 
 namespace AT.Service.StoreClient {

@@ -1,5 +1,5 @@
 using AT.Librarys.Container;
-using AT.Librarys.Container.DS;
+using static AT.Librarys.Container.DS;
 using AT.Librarys.Container.Service;
 using AT.Librarys.Container.Utility;
 using AT.Service.StoreClient.View;
@@ -280,7 +280,7 @@ namespace AT.Service.StoreClient.Model
                 bool reslut = false;
                 string message;
                 Module module;
-                if (client.GetModule(operationID, out reslut, out message, out module))
+                if (client.GetModule(moduleID, operationID, out reslut, out message, out module))
                 {
                     if (storeView.IsHandleCreated)
                         storeView.Close();

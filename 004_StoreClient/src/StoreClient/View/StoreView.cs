@@ -3,7 +3,7 @@ using DevExpress.XtraEditors;
 using AT.Librarys.Container.Service;
 using System;
 using DevExpress.Utils;
-using AT.Librarys.Container.DS;
+using static AT.Librarys.Container.DS;
 
 namespace AT.Service.StoreClient.View
 {
@@ -19,7 +19,7 @@ namespace AT.Service.StoreClient.View
         {
             try
             {
-                store = Container.GetFirst<IStoreService>();
+                store = AT.Librarys.Container.DS.Container.GetFirst<IStoreService>();
                 //检查服务
                 if (store == null)
                 {

@@ -115,7 +115,7 @@ namespace AT.Service.StoreClient.Control
                                 continue;
                             }
                             List<Version> vers = versions != null ?versions.ToList<Version>() : null;
-                            vers.Sort((Version x, Version y) => x.Name.CompareTo(y.Name));
+                            vers.Sort((Version x, Version y) => new System.Version(y.Name).CompareTo(new System.Version(x.Name)));
                             if (vers == null || vers.Count == 0)
                             {
                                 continue;

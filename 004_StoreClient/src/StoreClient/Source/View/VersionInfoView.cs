@@ -10,7 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using AT.Librarys.Container;
 using DevExpress.XtraEditors;
-using AT.Librarys.Container.DS;
+using static AT.Librarys.Container.DS;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Microsoft.Win32;
 using System.Threading.Tasks;

@@ -1,0 +1,35 @@
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
+using System.Threading;
+
+namespace AT.SystemD.StoreClient.ServiceReference1
+{
+    /// <summary>
+    /// 请求期间去掉调用线程的同步上下文: Mono 的 WCF 同步调用在内部等待异步的 HTTP 操作, 其后续若投递到
+    /// 正被占用的界面线程 (WindowsFormsSynchronizationContext) 就互相等待直到超时。
+    /// </summary>
+    public class SyncContextFreeBehavior : IEndpointBehavior, IClientMessageInspector
+    {
+        public object BeforeSendRequest(ref Message request, System.ServiceModel.IClientChannel channel)
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            return context;
+        }
+
+        public void AfterReceiveReply(ref Message reply, object correlationState)
+        {
+            SynchronizationContext.SetSynchronizationContext((SynchronizationContext)correlationState);
+        }
+
+        public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
+        {
+            clientRuntime.MessageInspectors.Add(this);
+        }
+
+        public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters) { }
+        public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher) { }
+        public void Validate(ServiceEndpoint endpoint) { }
+    }
+}
