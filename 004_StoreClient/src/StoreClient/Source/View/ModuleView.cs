@@ -95,16 +95,19 @@ namespace AT.Service.StoreClient.View
             }
         }
 
+        private Version SelectedVersion()
+        {
+            Version version = gridVersion.CurrentRow?.DataBoundItem as Version;
+            if (version == null) NotifyG.Error("请选择版本");
+            return version;
+        }
+
         private void btnEditVersion_Click(object sender, EventArgs e)
         {
             try
             {
-                Version version = gridVersion.CurrentRow?.DataBoundItem as Version;
-                if (version == null)
-                {
-                    NotifyG.Error("请选择版本");
-                    return;
-                }
+                Version version = SelectedVersion();
+                if (version == null) return;
                 ShowVersion(version, ViewMode.Edit);
             }
             catch (Exception ex)
@@ -117,12 +120,8 @@ namespace AT.Service.StoreClient.View
         {
             try
             {
-                Version version = gridVersion.CurrentRow?.DataBoundItem as Version;
-                if (version == null)
-                {
-                    NotifyG.Error("请选择版本");
-                    return;
-                }
+                Version version = SelectedVersion();
+                if (version == null) return;
                 if (MessageBox.Show("是否删除版本 " + version.Name + "?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
                 if (store.DelVersion(version.Id.ToString()))
                     NotifyG.Info(version.Name + ",删除版本成功");
