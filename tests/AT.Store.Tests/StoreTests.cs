@@ -150,6 +150,9 @@ namespace AT.Tests
             Store.LoginOut();
             Store.ShowStoreView();
             var login = Open<LoginView>();
+            // 已存在的用户名: 服务器拒绝, 报告服务器的消息
+            Assert.False(Store.RegisterUser(new User { Name = "admin", Password = "123" }));
+            Assert.Equal("错误|用户名已存在:admin", TestHost.LastLine);
             Find<TextBox>(login, "teUserName").Text = "张三";
             Find<TextBox>(login, "tePassword").Text = "123";
             Find<Button>(login, "btnRegister").PerformClick();

@@ -131,6 +131,11 @@ namespace AT.Service.StoreClient.Model
                 string _message;
                 user.RegisterCPUID = ComputerHelper.GetCpuID();
                 client.RegisterUser(operationID, user, out _reslut, out _message);
+                if (!_reslut)
+                {
+                    NotifyG.Error(_message);
+                    return false;
+                }
                 NotifyG.Info("注册成功,待管理审核后便可以登录");
                 return true;
             }
