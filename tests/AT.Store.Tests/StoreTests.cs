@@ -322,6 +322,23 @@ namespace AT.Tests
             Assert.Equal("错误|登录已过期,请重新登录", TestHost.LastLine);
             Open<LoginView>();
             Assert.True(view.IsDisposed);
+
+            // 从未打开过商店窗口时同样打开登录界面
+            var store = new Store();
+            Assert.True(store.Login("admin", "admin"));
+            var logins = Application.OpenForms.OfType<LoginView>().Count();
+            StoreHost.Server.SessionTimeout = TimeSpan.Zero;
+            try
+            {
+                Assert.Null(store.GetModuleAll());
+            }
+            finally
+            {
+                StoreHost.Server.SessionTimeout = TimeSpan.FromMinutes(30);
+            }
+            Assert.Equal("错误|登录已过期,请重新登录", TestHost.LastLine);
+            Pump(() => Application.OpenForms.OfType<LoginView>().Count() > logins);
+            Assert.Equal(logins + 1, Application.OpenForms.OfType<LoginView>().Count());
         }
     }
 }

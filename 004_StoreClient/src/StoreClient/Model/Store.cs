@@ -165,7 +165,7 @@ namespace AT.Service.StoreClient.Model
                 User user;
                 if (client.GetCurrentUser(operationID, out reslut, out message, out user))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -196,7 +196,7 @@ namespace AT.Service.StoreClient.Model
                 string message;
                 if (client.UpdateUser(operationID, user, out reslut, out message))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -231,7 +231,7 @@ namespace AT.Service.StoreClient.Model
                 string message;
                 if (client.DelUser(operationID, userID, out reslut, out message))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -287,7 +287,7 @@ namespace AT.Service.StoreClient.Model
                 Module module;
                 if (client.GetModule(moduleID, operationID, out reslut, out message, out module))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -325,7 +325,7 @@ namespace AT.Service.StoreClient.Model
                 Module[] revs;
                 if (client.GetModules(operationID, out reslut, out message, out revs))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -365,7 +365,7 @@ namespace AT.Service.StoreClient.Model
                 Module[] revs;
                 if (client.GetModuleAll(operationID, out reslut, out message, out revs))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -398,7 +398,7 @@ namespace AT.Service.StoreClient.Model
                 string message;
                 if (client.AddModule(module, operationID, out reslut, out message))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -432,7 +432,7 @@ namespace AT.Service.StoreClient.Model
                 string message;
                 if (client.UpdateModule(module, operationID, out reslut, out message))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -471,7 +471,7 @@ namespace AT.Service.StoreClient.Model
                 string message;
                 if (client.DelModule(moduleID, operationID, out reslut, out message))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -541,7 +541,7 @@ namespace AT.Service.StoreClient.Model
                 string message;
                 if (client.AddVersion(version.ModuleID.ToString(), operationID, version, out reslut, out message))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -578,7 +578,7 @@ namespace AT.Service.StoreClient.Model
                 Version[] revs;
                 if (client.GetVersions(moduleID, operationID, out reslut, out message, out revs))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -614,7 +614,7 @@ namespace AT.Service.StoreClient.Model
                 string message;
                 if (client.UpdateVersion(version.ModuleID.ToString(), operationID, version, out reslut, out message))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -653,7 +653,7 @@ namespace AT.Service.StoreClient.Model
                 string message;
                 if (client.DelVersion(operationID, versionID, out reslut, out message))
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
@@ -708,7 +708,7 @@ namespace AT.Service.StoreClient.Model
                         string message;
                         if (clientUpLoad.UpLoadFile(targetFileName, fs.Length, operationID, fss, out result, out message))
                         {
-                            if (storeView.IsHandleCreated)
+                            if (storeView != null && storeView.IsHandleCreated)
                                 storeView.Close();
                             ShowLoginView();
                         }
@@ -758,7 +758,7 @@ namespace AT.Service.StoreClient.Model
                 fileSize = client.DownLoadFile(fileName, operationID, out result1, out success, out message1, out stream);
                 if (result1)
                 {
-                    if (storeView.IsHandleCreated)
+                    if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
                     ShowLoginView();
                 }
