@@ -286,6 +286,8 @@ namespace AT.Tests
             // 商店中与本地插件同名的模块 (本地版本 1.0.0.0)
             var module = Store.GetModule(Store.AddModule(new Module { Name = "商店", Category = "Service", Enable = true }));
             AddVersion(module, "0.9.0.0", new byte[] { 9 });
+            // 商店中还没有版本的 "容器" 模块不中断更新
+            Store.AddModule(new Module { Name = "容器", Category = "容器", Enable = true });
             var form = new Form();
             var ctl = new ModuleInstalledCtl { Dock = DockStyle.Fill };
             form.Controls.Add(ctl);

@@ -88,14 +88,14 @@ namespace AT.Service.StoreClient.Control
                         if (m != null)
                         {
                             storeService.client.GetVersions(m.Id.ToString(),storeService.OperationID, out isSucess, out mess, out versions);
-                            DownModule(m.Name, m.Category, versions!=null?versions.First():null);
+                            if (versions?.Length > 0) DownModule(m.Name, m.Category, versions.OrderByDescending(p => new System.Version(p.Name)).First());
                         }
 
                         m = module.Find(p => p.Name == "Halcon函数");
                         if (m != null)
                         {
                             storeService.client.GetVersions(m.Id.ToString(), storeService.OperationID, out isSucess, out mess, out versions);
-                            DownModule(m.Name, m.Category, versions!=null?versions.First():null);
+                            if (versions?.Length > 0) DownModule(m.Name, m.Category, versions.OrderByDescending(p => new System.Version(p.Name)).First());
                         }
 
                         foreach (var item in bundleInfo)
