@@ -299,12 +299,23 @@ namespace AT.Tests
             Assert.Equal("本地是最新", info());
 
             AddVersion(module, "2.0.0.0", new byte[] { 2 });
-            AddVersion(module, "10.0.0.0", new byte[] { 10 });
+            var ten = new byte[100000];
+            ten[0] = 10;
+            AddVersion(module, "10.0.0.0", ten);
             TestHost.Notify.Lines.Clear();
             Find<Button>(ctl, "sbUpdate").PerformClick();
-            Pump(() => TestHost.LastLine == "信息|请重启软件,更新完成");
+            // 下载与等待不在界面线程: 更新期间每次处理界面消息都很快返回
+            var longest = TimeSpan.Zero;
+            var last = DateTime.Now;
+            Pump(() =>
+            {
+                if (DateTime.Now - last > longest) longest = DateTime.Now - last;
+                last = DateTime.Now;
+                return TestHost.LastLine == "信息|请重启软件,更新完成";
+            });
+            Assert.True(longest < TimeSpan.FromMilliseconds(500), longest.ToString());
             Assert.Equal("已更新至:10.0.0.0", info());
-            Assert.Equal(new byte[] { 10 }, File.ReadAllBytes(Path.Combine(Environment.CurrentDirectory, "Service", "商店.zip")));
+            Assert.Equal(ten, File.ReadAllBytes(Path.Combine(Environment.CurrentDirectory, "Service", "商店.zip")));
         }
 
         [Fact]

@@ -63,22 +63,25 @@ namespace AT.Service.StoreClient.Control
         {
             await Task.Factory.StartNew(new Action(() =>
             {                
-                this.Invoke(new Action(() =>
+                //网络、下载与等待在后台线程, 只有界面操作回到界面线程
                 {                 
                     Module m = null;
                     try
                     {
                         bundleInfo = ContainerManage.Instance.GetBundleInfo();
                         if (bundleInfo == null) return;
-                        module = storeService.GetModuleAll();
+                        module = (List<Module>)this.Invoke(new Func<List<Module>>(storeService.GetModuleAll));
                         if (module == null) return;
 
                         m = null;
+                        this.Invoke(new Action(() =>
+                        {
                         gridView1.MoveNext();
                         gridView1.MoveNext();
                         gridView1.MoveNext();
                         gridView1.MoveNext();
                         gridView1.MoveNext();
+                        }));
 
                         bool isSucess;
                         string mess;
@@ -130,8 +133,8 @@ namespace AT.Service.StoreClient.Control
                             {
                                 WriteValue(m.Name, "本地是最新");
                             }
-                            gridView1.MoveNext();
-                            new Sleep().Wait(200);
+                            this.Invoke(new Action(() => gridView1.MoveNext()));
+                            System.Threading.Thread.Sleep(200);
                         }
                     }
                     catch (Exception ex)
@@ -139,18 +142,21 @@ namespace AT.Service.StoreClient.Control
                         DS.NotifyG.Error(ex.ToString());
                     }
                     DS.NotifyG.Info($"请重启软件,更新完成");
-                }));
+                }
             }));
         }
         private void WriteValue(string moduleName, string value)
         {
             try
             {
+                this.Invoke(new Action(() =>
+                {
                 var row=data.Rows.Find(moduleName);
                 if (row != null)
                 {
                     row["信息提示"] = value;
                 }                
+                }));
             }
             catch (Exception ex)
             {
@@ -161,7 +167,9 @@ namespace AT.Service.StoreClient.Control
         {
             try
             {
-                Stream stream = storeService.DownLoadFile(version.ExecuteCodeFileName, out long fLenSource);
+                long fLenSource = 0;
+                using (Stream stream = (Stream)this.Invoke(new Func<Stream>(() => storeService.DownLoadFile(version.ExecuteCodeFileName, out fLenSource))))
+                {
                 if (stream == null)
                 {
                     DS.NotifyG.Error($"下载失败:{version.ExecuteCodeFileName}");
@@ -180,11 +188,12 @@ namespace AT.Service.StoreClient.Control
                         int contentLen = stream.Read(buffer, 0, bufferLen);
                         if (contentLen == 0) { break; }
                         WriteValue(muduleName, $"已更新至:{Convert.ToString(fs.Position * 100 / fLenSource)}");
-                        gridInstalled.Refresh();
+                        this.Invoke(new Action(gridInstalled.Refresh));
                         fs.Write(buffer, 0, contentLen);
-                        new Sleep().Wait(20);
+                        System.Threading.Thread.Sleep(20);
                     }
                     fs.Close();
+                }
                 }
                 WriteValue(muduleName, $"已更新至:{version.Name}");
             }
