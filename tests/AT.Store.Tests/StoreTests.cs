@@ -271,6 +271,31 @@ namespace AT.Tests
             Assert.True(Store.DelVersion(version.Id.ToString()));
             Assert.Empty(Store.GetVersions(module.Id.ToString()));
 
+            // 检查插件压缩包: 压缩包旁用户自己的 Manifest.xml 与同名程序集不被覆盖或删除
+            var folder = Path.Combine(TestHost.WorkDir, "我的插件");
+            Directory.CreateDirectory(Path.Combine(folder, "包"));
+            File.WriteAllText(Path.Combine(folder, "包", "Manifest.xml"), "<Bundle Name=\"模块丁\" SymbolicName=\"AT.Service.Ding\"><Runtime><Assembly Path=\"AT.Service.StoreClient.dll\" /></Runtime></Bundle>");
+            var zip = Path.Combine(folder, "模块丁.zip");
+            using (var z = ICSharpCode.SharpZipLib.Zip.ZipFile.Create(zip))
+            {
+                z.BeginUpdate();
+                z.Add(Path.Combine(folder, "包", "Manifest.xml"), "Manifest.xml");
+                z.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AT.Service.StoreClient.dll"), "AT.Service.StoreClient.dll");
+                z.CommitUpdate();
+            }
+            File.WriteAllText(Path.Combine(folder, "Manifest.xml"), "我的");
+            File.WriteAllText(Path.Combine(folder, "AT.Service.StoreClient.dll"), "我的");
+            var ding = Store.GetModule(Store.AddModule(new Module { Name = "模块丁", Category = "Service", Enable = true }));
+            var check = new VersionInfoView { ModuleView = new ModuleView { moduleInfo = ding, Mode = ViewMode.Edit }, Version = new Version(), Mode = ViewMode.Add };
+            check.Show();
+            string checkResult = null;
+            Dialogs.Run(() => checkResult = (string)typeof(VersionInfoView).GetMethod("CheckVersion", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(check, new object[] { zip }), Yes);
+            Assert.Equal("", checkResult);
+            Assert.Equal("1.0.0.0", check.Version.Name);
+            Assert.Equal("我的", File.ReadAllText(Path.Combine(folder, "Manifest.xml")));
+            Assert.Equal("我的", File.ReadAllText(Path.Combine(folder, "AT.Service.StoreClient.dll")));
+            check.Close();
+
             // 超过 20M 的文件不上传
             var big = Path.Combine(TestHost.WorkDir, "big.zip");
             using (var fs = File.Create(big))

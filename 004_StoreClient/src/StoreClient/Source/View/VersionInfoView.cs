@@ -512,7 +512,8 @@ namespace AT.Service.StoreClient.View
         {
             try
             {
-                var f = new ZipFile(filePath);
+                using (var f = new ZipFile(filePath))
+                {
 
                 if (f.FindEntry(@"Manifest.xml", true) == -1)
                 {
@@ -520,7 +521,9 @@ namespace AT.Service.StoreClient.View
                 }
 
 
-                var manifestPath = Path.GetDirectoryName(filePath) + @"\Manifest.xml";
+                //解到自己的临时文件夹, 不碰压缩包旁用户的同名文件
+                var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+                var manifestPath = dir + @"\Manifest.xml";
 
                 using (FileStream fs = new FileStream(manifestPath, FileMode.Create))
                 {
@@ -547,7 +550,7 @@ namespace AT.Service.StoreClient.View
 
                 File.Delete(manifestPath);
 
-                var path1 = Path.GetDirectoryName(filePath) + @"\" + MainDllFile;
+                var path1 = dir + @"\" + MainDllFile;
 
                 using (FileStream fs = new FileStream(path1, FileMode.Create))
                 {
@@ -567,6 +570,7 @@ namespace AT.Service.StoreClient.View
 
                 Version.Name = FileVersionInfo.GetVersionInfo(path1).FileVersion;
                 File.Delete(path1);
+                Directory.Delete(dir, true);
 
                 //查询此模块版本是否存在
                 var cvs = store.GetVersions(this.ModuleView.moduleInfo.Id.ToString());
@@ -597,6 +601,7 @@ namespace AT.Service.StoreClient.View
                 else
                 {
                     return Version.Name + "版本已存在。"; 
+                }
                 }
 
                 ConfigToUI();
