@@ -378,5 +378,31 @@ namespace AT.Tests
             Pump(() => Application.OpenForms.OfType<LoginView>().Count() > logins);
             Assert.Equal(logins + 1, Application.OpenForms.OfType<LoginView>().Count());
         }
+
+        [Fact]
+        public void FailedCallKeepsCallersSynchronizationContext()
+        {
+            // 没有服务器的端口: 调用失败后调用线程的同步上下文不变
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var storePort = Environment.GetEnvironmentVariable("AT_STORE_PORT");
+            var old = SynchronizationContext.Current;
+            var context = new SynchronizationContext();
+            Environment.SetEnvironmentVariable("AT_STORE_PORT", port.ToString());
+            var client = new StoreServiceClient();
+            Environment.SetEnvironmentVariable("AT_STORE_PORT", storePort);
+            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => client.RegisterFrequencyOut());
+                Assert.Same(context, SynchronizationContext.Current);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(old);
+            }
+        }
     }
 }

@@ -67,6 +67,10 @@ namespace AT.SystemD.StoreClient.ServiceReference1 {
             this.Endpoint.Behaviors.Add(new SyncContextFreeBehavior());
         }
         
+        protected override IStoreService CreateChannel() {
+            return SyncContextFreeBehavior.Wrap(base.CreateChannel());
+        }
+        
         public StoreServiceClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }

@@ -1,3 +1,7 @@
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
@@ -31,5 +35,39 @@ namespace AT.SystemD.StoreClient.ServiceReference1
         public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters) { }
         public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher) { }
         public void Validate(ServiceEndpoint endpoint) { }
+
+        /// <summary>
+        /// 包装通道: 调用失败或超时时 WCF 不调用 AfterReceiveReply, 代理在每次调用结束后恢复调用线程的同步上下文
+        /// </summary>
+        public static IStoreService Wrap(IStoreService channel)
+        {
+            return (IStoreService)new ChannelProxy(channel).GetTransparentProxy();
+        }
+
+        class ChannelProxy : RealProxy, IRemotingTypeInfo
+        {
+            readonly object channel;
+            public ChannelProxy(object channel) : base(typeof(IStoreService)) { this.channel = channel; }
+            public string TypeName { get; set; }
+            public bool CanCastTo(System.Type fromType, object o) => fromType.IsInstanceOfType(channel);
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                SynchronizationContext context = SynchronizationContext.Current;
+                try
+                {
+                    return new ReturnMessage(call.MethodBase.Invoke(channel, call.Args), null, 0, call.LogicalCallContext, call);
+                }
+                catch (TargetInvocationException ex)
+                {
+                    return new ReturnMessage(ex.InnerException, call);
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(context);
+                }
+            }
+        }
     }
 }
