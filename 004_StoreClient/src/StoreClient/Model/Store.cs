@@ -57,6 +57,7 @@ namespace AT.Service.StoreClient.Model
         {
             try
             {
+                client?.Abort();
                 client = new StoreServiceClient();
                 bool reslut = false;
                 string message, operationID;
@@ -730,7 +731,10 @@ namespace AT.Service.StoreClient.Model
                 NotifyG.Error(ex.ToString());
                 return false;
             }
-
+            finally
+            {
+                clientUpLoad?.Abort();
+            }
 
 
         }
