@@ -170,7 +170,6 @@ namespace AT.Service.StoreClient.View
                 try
                 {
                     UIToConfig();
-                    IsSave = true;
 
                     if (Mode == ViewMode.Add)
                     {
@@ -192,6 +191,7 @@ namespace AT.Service.StoreClient.View
                         if (store.AddVersion(this.ModuleView.moduleInfo.Id, Version))
                         {
                             NotifyG.Info(Version.Name + ",添加版本成功");
+                            IsSave = true;
                             this.Close();
                         }
                         else
@@ -205,6 +205,7 @@ namespace AT.Service.StoreClient.View
                         if (store.UpdateVersion(Version))
                         {
                             NotifyG.Info(Version.Name + ",更新成功");
+                            IsSave = true;
                             this.Close();
                         }
                         else
@@ -325,6 +326,7 @@ namespace AT.Service.StoreClient.View
 
                         var f = d + "\\" + Path.GetFileName(Version.ExecuteCodeFileName);
 
+                        using (s)
                         using (FileStream fs = new FileStream(f, FileMode.Create, FileAccess.Write))
                         {
                             var cnt = 2048;
@@ -350,6 +352,8 @@ namespace AT.Service.StoreClient.View
                                 }
                             }
                             fs.Close();
+                            //关闭窗体中止的下载: 删去不完整的文件, 不报成功
+                            if (this.IsDisposed || isUpDownAbort) { File.Delete(f); return; }
 
                             lciProgressBar.Text = "下载成功,需要重启软件,启动时安装.";
                         }
@@ -358,6 +362,12 @@ namespace AT.Service.StoreClient.View
                     catch (Exception ex)
                     {
                         NotifyG.Error(ex.ToString());
+                    }
+                    finally
+                    {
+                        lciExecuteCode.Enabled = true;
+                        btnUpdateSoundCode.Enabled = true;
+                        isUpDown = false;
                     }
                 }));
             });
@@ -469,6 +479,7 @@ namespace AT.Service.StoreClient.View
                             return;
                         }
 
+                        using (s)
                         using (FileStream fs = new FileStream(newFile, FileMode.CreateNew, FileAccess.Write))
                         {
                             var cnt = 2048;
@@ -493,6 +504,8 @@ namespace AT.Service.StoreClient.View
                                 }
                             }
                             fs.Close();
+                            //关闭窗体中止的下载: 删去不完整的文件, 不报成功
+                            if (this.IsDisposed || isUpDownAbort) { File.Delete(newFile); return; }
                             lciProgressBar.Text = "下载成功";
                         }
                     }
@@ -500,9 +513,12 @@ namespace AT.Service.StoreClient.View
                     {
                         NotifyG.Error(ex.ToString());
                     }
+                    finally
+                    {
                     lciExecuteCode.Enabled = true;
                     btnUpdateSoundCode.Enabled = true;
                     isUpDown = false;
+                    }
                 }));
             });
         }
