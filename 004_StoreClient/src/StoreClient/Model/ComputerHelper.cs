@@ -9,7 +9,7 @@ namespace AT.Service.StoreClient.Model
     public static class ComputerHelper
     {
         /// <summary>
-        /// CPU 序列号 (WMI Win32_Processor.ProcessorId); 没有 WMI 时 (Mono) 用计算机名
+        /// CPU 序列号 (WMI Win32_Processor.ProcessorId); 没有 WMI 时 (Mono) 或没有序列号时用计算机名
         /// </summary>
         public static string GetCpuID()
         {
@@ -18,7 +18,7 @@ namespace AT.Service.StoreClient.Model
                 using (ManagementClass mc = new ManagementClass("Win32_Processor"))
                 {
                     foreach (ManagementObject mo in mc.GetInstances())
-                        return mo.Properties["ProcessorId"].Value?.ToString();
+                        return mo.Properties["ProcessorId"].Value?.ToString() ?? Environment.MachineName;
                 }
             }
             catch (NotImplementedException)
