@@ -19,12 +19,13 @@ namespace AT.Script.Tests
         private readonly CommPLC plc = new CommPLC { InstanceName = "前段PLC" };
         private readonly GrabImage camera = new GrabImage { InstanceName = "相机", Part = new CPointAngle(100, 200, -30) };
         private readonly ScriptStation script = new ScriptStation();
+        private readonly PositionStation station;
 
         public ScriptTests()
         {
             TestHost.Init();
             var window = new WindowImage { InstanceName = "窗体", PixelEquivalent = 0.1 };
-            var station = new PositionStation { InstanceName = "01撕膜区入料定位", GrabImage = camera, WindowImage = window };
+            station = new PositionStation { InstanceName = "01撕膜区入料定位", GrabImage = camera, WindowImage = window };
             DS.Container.AddOrUpdate<ICommPLC>(null, plc.InstanceName, nameof(CommPLC), plc);
             DS.Container.AddOrUpdate<ITCPClient>(null, "撕膜区机器人", nameof(RobotClient), new RobotClient { InstanceName = "撕膜区机器人" });
             DS.Container.AddOrUpdate<IPositionStation>(null, station.InstanceName, nameof(PositionStation), station);
@@ -66,6 +67,16 @@ namespace AT.Script.Tests
             camera.Part = null;
 
             Assert.True(Execute("1"));
+
+            Assert.Equal(new[] { "D9004(Int16)=0", "D9005(Int16)=2" }, plc.Written);
+        }
+
+        [Fact]
+        public void Grab_that_throws_after_the_reset_writes_2_to_D9005()
+        {
+            station.GrabImage = null;
+
+            Assert.False(Execute("1"));
 
             Assert.Equal(new[] { "D9004(Int16)=0", "D9005(Int16)=2" }, plc.Written);
         }

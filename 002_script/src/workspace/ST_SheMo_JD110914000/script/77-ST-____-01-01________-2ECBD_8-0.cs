@@ -21,11 +21,13 @@ public class ScriptStation : ScriptBase {
     private string u_Adress = "D9520";
 
     public override bool? Execute() {
+        bool requested = false;
         try {
             if (!GetToolComponents()) return false;
 
             if (commPLC.Read(CommDataType.Int16, receiveAdress).ToString() != "1") return null;
             commPLC.Write(CommDataType.Int16, receiveAdress, "0");
+            requested = true;
 
             var image = positionStation.GrabImage.Grab(0);
             positionStation.WindowImage.ShowImage(image);
@@ -39,6 +41,8 @@ public class ScriptStation : ScriptBase {
             }            
         } catch (Exception ex) {
             NotifyGError(ex.ToString());
+            //请求标志已清零: 告诉PLC失败
+            if (requested) SendResults1(false);
             return false;
         }
         return true;
