@@ -57,7 +57,8 @@ namespace AT.Service.Configuration.View
                 {
                     lbxModels.Items.Add(new ModelItem(name, name == Service.CurrentProductModel, name == Service.StandardModel));
                 }
-                lbxModels.SelectedIndex = Math.Max(0, Service.ProductModels.IndexOf(selected ?? Service.CurrentProductModel));
+                if (lbxModels.Items.Count > 0)
+                    lbxModels.SelectedIndex = Math.Max(0, Service.ProductModels.IndexOf(selected ?? Service.CurrentProductModel));
             }
             catch (Exception ex)
             {

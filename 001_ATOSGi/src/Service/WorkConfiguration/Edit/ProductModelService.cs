@@ -139,9 +139,14 @@ namespace AT.Service.Configuration.Model
         {
             try
             {
-                CurrentProductModel = curProductModel;
+                if (config == null)
+                {
+                    DS.NotifyG?.Error("设置产品类型失败,产品类型服务配置为空");
+                    return false;
+                }
 
-                OnCurrentProductModelChangle();
+                //属性设置时已触发改变事件
+                CurrentProductModel = curProductModel;
             }
             catch (Exception exc)
             {
