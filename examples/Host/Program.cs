@@ -70,6 +70,7 @@ namespace AT.Host
             if (!Commands.TryGetValue(args[0], out var open))
             {
                 Console.WriteLine("未知命令: " + args[0] + ", 可用: " + string.Join(" ", Commands.Keys));
+                runtime.Stop();
                 return 1;
             }
 
