@@ -137,6 +137,14 @@ namespace AT.Tests
             csv.ConvertDataTableToVSV(export, exported);
             Assert.Equal(new[] { "A,B", "\"x,1\",\"说\"\"好\"\"\"", "y,z" }, File.ReadAllLines(exported));
 
+            // 字段中的分号, 只有 \n 的行尾, 字段较少的行
+            var plain = Path.Combine(folder, "分号.csv");
+            File.WriteAllText(plain, "名称;备注,值\n甲;乙,1\n丙\n");
+            csv.IsReadTitle = true;
+            table = csv.ReadCSV(plain, ',');
+            Assert.Equal(new[] { "名称;备注", "值" }, Names(table));
+            Assert.Equal(new[] { "甲;乙,1", "丙," }, table.Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray)));
+
             var copy = Path.Combine(folder, "副本.csv");
             Assert.True(csv.CopyCSV(path, copy));
             Assert.Equal(Text(path), Text(copy));

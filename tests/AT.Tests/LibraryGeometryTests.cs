@@ -98,14 +98,18 @@ namespace AT.Tests
             Assert.True(infinite.IsInfinite);
             Assert.Empty(infinite.GetCorners());
             Assert.Null(infinite.Point1);
+
+            // 改变中心后角点随之改变
+            plane.Center = new CPoint3(0, 0, 2);
+            Near(2, 0, 3, plane.GetCorners()[0]);
         }
 
         [Fact]
         public void PlaneFromHessianNormalAndPoints()
         {
-            // n=(0,0,-2), d=-1 朝上翻转为 z=1; 点的范围 x 0..4, y 0..2
+            // n=(0,0,-2), d=-2 即 -2z=-2, 朝上翻转为 z=1; 点的范围 x 0..4, y 0..2
             var cloud = new CPointCloud(new double[] { 0, 4, 4, 0 }, new double[] { 0, 0, 2, 2 }, new double[] { 1, 1, 1, 1 });
-            var fitted = CPlane3.ToPlane3(0, 0, -2, -1, cloud);
+            var fitted = CPlane3.ToPlane3(0, 0, -2, -2, cloud);
             Near(2, 1, 1, fitted.Center);
             Near(new[] { 4.0, 2 }, fitted.LengthX, fitted.LengthY);
             Near(4, 2, 1, fitted.GetCorners()[0]);
@@ -122,7 +126,7 @@ namespace AT.Tests
             Assert.True(up.IsInfinite);
             var down = CPlane3.FromHessian(0, 0, -1, 2);
             Near(new[] { 0.0, 0, -1, 2 }, down.GetHessian().nx, down.GetHessian().ny, down.GetHessian().nz, down.GetHessian().d);
-            var x3 = CPlane3.FromHessian(2, 0, 0, 3, 2, 2);
+            var x3 = CPlane3.FromHessian(2, 0, 0, 6, 2, 2);
             Near(3, 0, 0, x3.Center);
             Near(3, 1, 1, x3.GetCorners()[0]);
             Near(3, -1, -1, x3.GetCorners()[2]);
@@ -194,6 +198,8 @@ namespace AT.Tests
         {
             var r2 = new CRectangle1(1, 2, 5, 10).ToCRectangle2();
             Near(new[] { 3.0, 6, 4, 2 }, r2.Point.Row, r2.Point.Column, r2.Length1, r2.Length2);
+            r2 = new CRectangle1(5, 10, 1, 2).ToCRectangle2();
+            Near(new[] { 3.0, 6, 4, 2 }, r2.Point.Row, r2.Point.Column, r2.Length1, r2.Length2);
             Assert.Equal(new object[] { 1.0, 2.0, 3.0, 4.0, 5.0, 6.0, 7.0 }, new CPose(1, 2, 3, 4, 5, 6, 7).ToArrayObject());
             Assert.Equal(("red", Color.Red), (WindowColor.红.ToEnglish(), WindowColor.红.ToColor()));
             Assert.Equal(("goldenrod", Color.Goldenrod), (WindowColor.金麒麟.ToEnglish(), WindowColor.金麒麟.ToColor()));
@@ -203,7 +209,7 @@ namespace AT.Tests
                 Assert.Equal((FontStyle.Bold | FontStyle.Italic, 12f), (font.Style, font.Size));
             using (var font = new WindowImageFont().ToFont())
                 Assert.Equal((FontStyle.Regular, 15f), (font.Style, font.Size));
-            Assert.Equal(new[] { "\r", "\r\n", "\0", "\\n" }, new[] { @"\r", @"\r\n", @"\0", @"\n" }.Select(p => p.ToNewLine()));
+            Assert.Equal(new[] { "\r", "\r\n", "\0", "\n" }, new[] { @"\r", @"\r\n", @"\0", @"\n" }.Select(p => p.ToNewLine()));
             Assert.Equal(("描述甲", "乙"), (LibDescribed.甲.GetDescription(), LibDescribed.乙.GetDescription()));
             Assert.Equal(new[] { "空", "服务", "工具", "工位", null },
                 new[] { ModuleCategory.NULL, ModuleCategory.Service, ModuleCategory.Toolkit, ModuleCategory.Station, ModuleCategory.Librarys }.Select(p => p.ToChinese()));

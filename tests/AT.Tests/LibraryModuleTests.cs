@@ -62,6 +62,20 @@ namespace AT.Tests
             Assert.True(DS.Init());
             Assert.Contains(DS.Config.StationPermissionItems, p => p.StationName == "J3工位");
 
+            // 配置服务读不到设备配置: 返回 false
+            var field = typeof(DS).GetField("configService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var service = field.GetValue(null);
+            field.SetValue(null, Activator.CreateInstance(service.GetType()));
+            try
+            {
+                Assert.False(DS.Init());
+            }
+            finally
+            {
+                field.SetValue(null, service);
+                DS.Init();
+            }
+
             var panel = new Panel();
             var save = new Button { Tag = "保存" };
             var run = new Button { Tag = "运行" };

@@ -174,10 +174,11 @@ namespace AT.Tests
                 Assert.Same(other, ui.SelectedPage.Tag);
                 Assert.Same(other.UI, ui.SelectedPage.Controls.Cast<Control>().Single());
 
-                // 拖动分隔条后保存位置
+                // 拖动分隔条后保存位置(分隔条的位置, 不是分隔条的 X)
                 var splitter = Find<Splitter>(view, "splitter1");
+                splitter.SplitPosition = 400;
                 typeof(Splitter).GetMethod("OnSplitterMoved", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(splitter, new object[] { new SplitterEventArgs(400, 0, 400, 0) });
+                    .Invoke(splitter, new object[] { new SplitterEventArgs(splitter.Left, 0, splitter.Left, 0) });
                 Assert.Equal(400, DS.ConfigService.Read<StationDebugCtlConfig>("工位调试控件配置", false).SplitPosition);
             }
             finally

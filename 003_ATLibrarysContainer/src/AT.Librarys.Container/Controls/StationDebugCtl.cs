@@ -224,7 +224,7 @@ namespace AT.Librarys.Container.Controls
             {
                 if (config == null)
                     return;
-                config.SplitPosition = e.X;
+                config.SplitPosition = splitter1.SplitPosition;
                 DS.ConfigService.Save("工位调试控件配置", config, false, false);
             }
             catch (Exception ex)
@@ -258,7 +258,7 @@ namespace AT.Librarys.Container.Controls
                 }
                 tpUI.Invoke(new Action(() =>
                 {
-                    int i = this.tpUI.Pages.ToList<DevExpress.XtraBars.Navigation.NavigationPageBase>().FindIndex(p => p.Caption == e.Name);
+                    int i = this.tpUI.Pages.ToList<DevExpress.XtraBars.Navigation.NavigationPageBase>().FindIndex(p => p.Name == e.Name);
                     this.tpUI.SelectedPageIndex = i;
                 }));
             }

@@ -15,6 +15,13 @@ namespace AT.Librarys.Container.Controls
         public XtraUserControlBase()
         {
             InitializeComponent();
+            this.Disposed += XtraUserControlBase_Disposed;
+        }
+
+        private void XtraUserControlBase_Disposed(object sender, EventArgs e)
+        {
+            if (DS.LanguageService != null)
+                DS.LanguageService.LanguageChange -= LanguageService_LanguageChange;
         }
 
         private void XtraUserControlBase_Load(object sender, EventArgs e)

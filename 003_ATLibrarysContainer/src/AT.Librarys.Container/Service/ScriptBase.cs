@@ -45,9 +45,10 @@ namespace AT.Librarys.Container.Service
             try
             {
                 //获取对应的信息
-                variableValueItems = GetVariableValue(this);
-                //发送反馈消息
-                VariablesChangeEvent?.Invoke(this, new MonitorVariablesEventArgs(this.Name, variableValueItems));
+                var items = GetVariableValue(this);
+                variableValueItems = items;
+                //发送反馈消息(本脚本的值,不是其他线程中的脚本刚写入的)
+                VariablesChangeEvent?.Invoke(this, new MonitorVariablesEventArgs(this.Name, items));
 
             }
             catch (Exception e)
@@ -105,6 +106,12 @@ namespace AT.Librarys.Container.Service
                     //列表，队列，数组比较,遍历列表检查是否包含相同的数值
                     dynamic list = properties1[i].GetValue(obj1);
                     dynamic list2 = properties2[i].GetValue(obj2);
+                    if (list == null || list2 == null)
+                    {
+                        if ((object)list != (object)list2)
+                            return false;
+                        continue;
+                    }
 
                     // **检查浅层复杂类型的内部是否有差异**
                     if (properties1[i].PropertyType.Name == "ConcurrentDictionary`2")
@@ -113,8 +120,8 @@ namespace AT.Librarys.Container.Service
                         {
                             return false; // 数量不同
                         }
-                        for (int i1 = 0; i1 < list.Count; i1++)
-                            if (list[i1] != list2[i1])
+                        foreach (var key in list.Keys)
+                            if (!list2.ContainsKey(key) || list[key] != list2[key])
                             {
                                 return false;
                             }
@@ -135,7 +142,7 @@ namespace AT.Librarys.Container.Service
                             }
                         }
                     }
-                    else if (properties1[i].PropertyType.BaseType.Name == "Array")
+                    else if (properties1[i].PropertyType.BaseType?.Name == "Array")
                     {
                         if (list.Length != list2.Length)
                         {
@@ -159,6 +166,7 @@ namespace AT.Librarys.Container.Service
             catch (Exception e)
             {
                 NotifyG.Error(e.ToString());
+                return false;
             }
             return true;
         }

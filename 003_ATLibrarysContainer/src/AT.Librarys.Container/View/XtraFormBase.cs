@@ -15,6 +15,13 @@ public class XtraFormBase : XtraForm
     public XtraFormBase()
     {
         this.Load += XtraFormBase_Load;
+        this.Disposed += XtraFormBase_Disposed;
+    }
+
+    private void XtraFormBase_Disposed(object sender, EventArgs e)
+    {
+        if (DS.LanguageService != null)
+            DS.LanguageService.LanguageChange -= LanguageService_LanguageChange;
     }
 
     private void XtraFormBase_Load(object sender, EventArgs e)

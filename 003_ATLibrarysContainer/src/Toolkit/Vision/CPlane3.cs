@@ -34,6 +34,10 @@ namespace AT.Librarys.Container.Toolkit.Vision
 
         private CPoint3[] _cornerCache;
         private bool _cornerValid;
+        /// <summary>
+        /// 角点缓存对应的中心、旋转与边长
+        /// </summary>
+        private (double, double, double, double, double, double, double, double) _cornerKey;
 
         public CPlane3() { }
         public CPlane3(CPoint3 center, double rotXDeg, double rotYDeg, double rotZDeg, double lengthX, double lengthY)
@@ -66,7 +70,8 @@ namespace AT.Librarys.Container.Toolkit.Vision
             if (IsInfinite)
                 return System.Array.Empty<CPoint3>();
 
-            if (_cornerValid && _cornerCache != null)
+            var key = ((double)Center.X, (double)Center.Y, (double)Center.Z, RotX, RotY, RotZ, LengthX, LengthY);
+            if (_cornerValid && _cornerCache != null && _cornerKey.Equals(key))
                 return _cornerCache;
 
             // 构建旋转矩阵（R = Rz · Ry · Rx）
@@ -99,6 +104,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
                     c.Y - halfX * Rx10 + halfY * Ry10,
                     c.Z - halfX * Rx20 + halfY * Ry20),
             };
+            _cornerKey = key;
             _cornerValid = true;
             return _cornerCache;
         }
@@ -256,6 +262,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
             nx /= length;
             ny /= length;
             nz /= length;
+            d /= length;
 
             if (forceNormalUp && nz < 0)
             {
@@ -389,7 +396,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
         {
             double L = Math.Sqrt(nx * nx + ny * ny + nz * nz);
             if (L < 1e-12) { nx = 0; ny = 0; nz = 1; L = 1; }
-            nx /= L; ny /= L; nz /= L;
+            nx /= L; ny /= L; nz /= L; d /= L;
 
             var center = new CPoint3(nx * d, ny * d, nz * d);
             var plane = ToPlane3(nx, ny, nz, d, null, false);

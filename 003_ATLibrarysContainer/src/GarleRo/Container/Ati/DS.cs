@@ -275,7 +275,7 @@ namespace AT.Librarys.Container
             try
             {
                 config = ConfigService.Read<AT.Librarys.Container.Config.DeviceServiceConfig>("设备配置", false);
-                if (Config!=null)
+                if (config!=null)
                 {
                     return true;
                 }
@@ -374,7 +374,7 @@ namespace AT.Librarys.Container
             }
             catch (Exception ex)
             {
-                notifyG.Error(ex.ToString());
+                NotifyG?.Error(ex.ToString());
             }
         }
 
@@ -398,7 +398,7 @@ namespace AT.Librarys.Container
             }
             catch (Exception ex)
             {
-                notifyG.Error(ex.ToString());
+                NotifyG?.Error(ex.ToString());
             }
         }
 
@@ -422,7 +422,7 @@ namespace AT.Librarys.Container
             }
             catch (Exception ex)
             {
-                notifyG.Error(ex.ToString());
+                NotifyG?.Error(ex.ToString());
             }
         }
 
@@ -446,7 +446,7 @@ namespace AT.Librarys.Container
             }
             catch (Exception ex)
             {
-                notifyG.Error(ex.ToString());
+                NotifyG?.Error(ex.ToString());
             }
         }
 
@@ -599,8 +599,9 @@ namespace AT.Librarys.Container
                     {
                         if ((new DirectoryInfo(Directory).CreationTime.AddDays(indate) - DateTime.Now).TotalSeconds < 0)
                         {
-                            list.Add(Directory);
+                            //先列出其中的文件,文件删除后再检查文件夹是否为空
                             list.AddRange(GetAllDirectoryPath(Directory, indate));
+                            list.Add(Directory);
                         }
 
                     }

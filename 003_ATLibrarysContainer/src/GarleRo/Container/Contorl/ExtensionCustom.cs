@@ -22,6 +22,10 @@ namespace AT.Librarys.Container
             {
                 return "\r\n";
             }
+            else if (value == @"\n")
+            {
+                return "\n";
+            }
             else if (value == @"\0")
             {
                 return "\0";

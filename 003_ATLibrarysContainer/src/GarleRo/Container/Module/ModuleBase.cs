@@ -262,6 +262,8 @@ namespace AT.Librarys.Container
                     {
                         foreach (var att in property.CustomAttributes)
                         {
+                            if (att.AttributeType.Name != attributeName)
+                                continue;
                             var value = property.GetValue(this);
                             if (value == module)
                             {
@@ -296,6 +298,8 @@ namespace AT.Librarys.Container
                 {
                     foreach (var att in property.CustomAttributes)
                     {
+                        if (att.AttributeType.Name != attributeName)
+                            continue;
                         var value = property.GetValue(this);
                         if (value == module)
                         {
@@ -451,7 +455,12 @@ namespace AT.Librarys.Container
         }
 
         /// <inheritdoc/>
-        public virtual void Dispose() { }
+        public virtual void Dispose()
+        {
+            var productModelService = ContainerManage.Instance.GetLast<Service.IProductModelService>();
+            if (productModelService != null)
+                productModelService.CurrentProductModelChangle -= ProductModelService_CurrentProductModelChangle;
+        }
 
         /// <inheritdoc/>
         public string Version { get; set; }

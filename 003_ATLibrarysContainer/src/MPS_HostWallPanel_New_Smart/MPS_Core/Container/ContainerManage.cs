@@ -110,6 +110,7 @@ namespace AT.Librarys.Container
                     return false;
                 }
 
+                itemsType.RemoveAll(p => p.ModuleName == moduleName && p.InterfaceName == typeof(T).FullName);
                 itemsType.Add(new ModuleTypeInfo(moduleName, _namespace, version, typeof(T).FullName, type));
                 return true;
             }
@@ -209,7 +210,7 @@ namespace AT.Librarys.Container
                 if (type == null || type?.InstanceType == null)
                 {
                     DS.NotifyG.Error($"创建工具实例失败,类型名称不存在类型");
-                    return false;
+                    return null;
                 }
 
                 var ins = Activator.CreateInstance(type.InstanceType);
@@ -224,7 +225,7 @@ namespace AT.Librarys.Container
                 if (ins == null)
                 {
                     DS.NotifyG.Error($"创建工具实例失败,类型不是工具类型");
-                    return false;
+                    return null;
                 }
 
                 OnItemsChange(instanceName, ItemChangeCategory.Create, ins);
@@ -330,7 +331,8 @@ namespace AT.Librarys.Container
         {
             try
             {
-                var instanceInfo = itemsInstance.Find(p => p.InstanceName == stationName);
+                var instanceInfo = itemsInstance.Find(p => p.InstanceName == stationName && p.Instance is Station.IStationBase)
+                    ?? itemsInstance.Find(p => p.InstanceName == stationName);
 
                 if (instanceInfo == null)
                 {
@@ -347,9 +349,8 @@ namespace AT.Librarys.Container
                 if (ItemsInstance.Remove(instanceInfo))
                 {
                     (instanceInfo.Instance as IModuleBase)?.Dispose();
-                    instanceInfo.Instance = null;
-
                     OnItemsChange(stationName, ItemChangeCategory.Delete, instanceInfo.Instance);
+                    instanceInfo.Instance = null;
                     return true;
                 }
                 return false;
@@ -431,9 +432,8 @@ namespace AT.Librarys.Container
                 if (ItemsInstance.Remove(instanceInfo))
                 {
                     (instanceInfo.Instance as IModuleBase)?.Dispose();
-                    instanceInfo.Instance = null;
-
                     OnItemsChange(instanceName, ItemChangeCategory.Delete, instanceInfo.Instance);
+                    instanceInfo.Instance = null;
                     return true;
                 }
                 return false;
@@ -466,9 +466,8 @@ namespace AT.Librarys.Container
                     if (ItemsInstance.Remove(item))
                     {
                         (item.Instance as IModuleBase)?.Dispose();
-                        item.Instance = null;
-
                         OnItemsChange(item.InstanceName, ItemChangeCategory.Delete, item.Instance);
+                        item.Instance = null;
                     }
                 }
             }
@@ -1132,6 +1131,7 @@ namespace AT.Librarys.Container
                 if (bundleManager == null)
                 {
                     DS.NotifyG?.Error("获取模块管理服务失败:IBundleManager");
+                    return null;
                 }
 
                 var bundles = bundleManager.GetAllBundles();
@@ -1176,7 +1176,7 @@ namespace AT.Librarys.Container
 
                 BundleInfos?.Sort((a, b) =>
                 {
-                    return a.StartLevel.ToString().CompareTo(b.StartLevel.ToString());
+                    return Nullable.Compare(a.StartLevel, b.StartLevel);
                 });
 
                 return BundleInfos;

@@ -75,7 +75,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
         {
         }
 
-        public CPointD(float row, float column)
+        public CPointD(double row, double column)
         {
             Row = row;
             Column = column;
@@ -204,7 +204,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
             Point2 = point2;
         }
 
-        public static CPointF Null => null;
+        public static CLineF Null => null;
     }
 
     #endregion 线操作
@@ -242,11 +242,11 @@ namespace AT.Librarys.Container.Toolkit.Vision
             CRectangle2 crectangle2 = new CRectangle2();
             try
             {
-                CPoint centerPoint = new CPoint((Point1.Row + Point2.Row) * 0.5, Point1.Column + Point2.Column);
+                CPoint centerPoint = new CPoint((Point1.Row + Point2.Row) * 0.5, (Point1.Column + Point2.Column) * 0.5);
                 double halfWidth = Math.Abs(Point1.Column - Point2.Column) * 0.5;
                 double halfHeight = Math.Abs(Point1.Row - Point2.Row) * 0.5;
-                crectangle2.Point.Row = Point1.Row + halfHeight;
-                crectangle2.Point.Column = Point1.Column + halfWidth;
+                crectangle2.Point.Row = centerPoint.Row;
+                crectangle2.Point.Column = centerPoint.Column;
                 crectangle2.Length1 = halfWidth;
                 crectangle2.Length2 = halfHeight;
             }
@@ -331,7 +331,9 @@ namespace AT.Librarys.Container.Toolkit.Vision
 
         public object Clone()
         {
-            return MemberwiseClone();
+            var clone = (CRectangle2)MemberwiseClone();
+            clone.point = point == null ? null : new CPoint(point.Row, point.Column);
+            return clone;
         }
     }
 

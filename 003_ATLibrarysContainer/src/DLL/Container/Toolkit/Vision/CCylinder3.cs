@@ -142,6 +142,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
         /// <returns>(顶面圆点, 底面圆点, 母线线段)</returns>
         public (CPoint3[] topCircle0, CPoint3[] bottomCircle0, CLine3[] generatrix) GetWireframe(int circleResolution = 64, int generatrixCount = 8)
         {
+            if (circleResolution < 3) circleResolution = 3;
             var top = GetCircle(true, circleResolution);
             var bottom = GetCircle(false, circleResolution);
             if (generatrixCount < 2) generatrixCount = 2;

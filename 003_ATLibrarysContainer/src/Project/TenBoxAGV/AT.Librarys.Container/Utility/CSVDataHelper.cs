@@ -21,7 +21,7 @@ namespace AT.Librarys.Container.Utility
         private object LockObjLog = new object();
         private string fileFolderPath = string.Empty;
         private string fileFolder = "Data";
-        private string fileName = System.DateTime.Now.ToString("yyyyMMdd");
+        private string fileName = null;
         private string fileSuffixe = ".csv";
         private string newLine = "\r\n";
         private bool enable = true;
@@ -42,9 +42,9 @@ namespace AT.Librarys.Container.Utility
         /// </summary>
         public string FileFolder { get => fileFolder; set => fileFolder = value; }
         /// <summary>
-        /// 文件名
+        /// 文件名,未设置时为当天日期
         /// </summary>
-        public string FileName { get => fileName; set => fileName = value; }
+        public string FileName { get => fileName ?? System.DateTime.Now.ToString("yyyyMMdd"); set => fileName = value; }
         /// <summary>
         /// 文件后缀名，用于文件创建
         /// </summary>
@@ -114,7 +114,7 @@ namespace AT.Librarys.Container.Utility
                             }
                             Directory.CreateDirectory(fileFolderPath);
                         }
-                        string destFile = fileFolderPath + $@"\{fileName}{fileSuffixe}";
+                        string destFile = fileFolderPath + $@"\{FileName}{fileSuffixe}";
                         if (!File.Exists(destFile))
                         {
                             File.Create(destFile).Dispose();
@@ -218,8 +218,8 @@ namespace AT.Librarys.Container.Utility
                 fs.Close();
                 sr.Dispose();
                 fs.Dispose();
-                var str = fileContent.Replace("\r\n", ";");
-                string[] csvRows = str.Split(';');//获得行
+                var str = fileContent.Replace("\r\n", "\n");
+                string[] csvRows = str.Split('\n');//获得行
                 int colnum = csvRows[0].Split(strSplit).Count();//获得列
                 if (IsReadTitle)
                 {
@@ -249,7 +249,7 @@ namespace AT.Librarys.Container.Utility
                         if (!string.IsNullOrEmpty(csvRows[i]))
                         {
                             string[] rowCsv = csvRows[i].Split(strSplit);
-                            for (int j = 0; j < colnum; j++)
+                            for (int j = 0; j < colnum && j < rowCsv.Length; j++)
                             {
                                 dr[j] = rowCsv[j];
                             }
@@ -277,8 +277,8 @@ namespace AT.Librarys.Container.Utility
                 fs.Close();
                 sr.Dispose();
                 fs.Dispose();
-                var str = fileContent.Replace("\r\n", ";");
-                return str.Split(';');//获得行
+                var str = fileContent.Replace("\r\n", "\n");
+                return str.Split('\n');//获得行
             }
             catch (Exception ex)
             {

@@ -42,7 +42,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
 
             if (pts == null || pts.XS == null || pts.YS == null || pts.ZS == null)
             {
-                return new CPointCloud((double[])x0.Clone(), (double[])y0.Clone(), (double[])z0.Clone());
+                return new CPointCloud((double[])x0.Clone(), (double[])y0.Clone(), (double[])z0.Clone()) { Blocks = new List<CPointCloud>(Blocks) };
             }
 
             var x1 = pts.XS ?? Array.Empty<double>();
@@ -71,8 +71,8 @@ namespace AT.Librarys.Container.Toolkit.Vision
                 Array.Copy(outY1, 0, yy, k, outY1.Length);
                 Array.Copy(outZ1, 0, zz, k, outZ1.Length);
             }
-            Blocks.Add(new CPointCloud((double[])pts.XS.Clone(), (double[])pts.YS.Clone(), (double[])pts.ZS.Clone()));
-            return new CPointCloud(xx, yy, zz) { Blocks= Blocks};
+            var blocks = new List<CPointCloud>(Blocks) { new CPointCloud((double[])pts.XS.Clone(), (double[])pts.YS.Clone(), (double[])pts.ZS.Clone()) };
+            return new CPointCloud(xx, yy, zz) { Blocks= blocks};
         }
         /// <summary>
         /// 获取块数据
