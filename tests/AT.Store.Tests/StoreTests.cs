@@ -346,18 +346,24 @@ namespace AT.Tests
         [Fact]
         public void ExpiredSessionClosesStoreAndOpensLogin()
         {
+            // 会话过期时的调用: 返回空并报告
+            void Expire(Store store)
+            {
+                StoreHost.Server.SessionTimeout = TimeSpan.Zero;
+                try
+                {
+                    Assert.Null(store.GetModuleAll());
+                }
+                finally
+                {
+                    StoreHost.Server.SessionTimeout = TimeSpan.FromMinutes(30);
+                }
+                Assert.Equal("错误|登录已过期,请重新登录", TestHost.LastLine);
+            }
+
             var view = ShowStore();
             Pump(() => Find<DataGridView>(view, "gridModule").DataSource != null);
-            StoreHost.Server.SessionTimeout = TimeSpan.Zero;
-            try
-            {
-                Assert.Null(Store.GetModuleAll());
-            }
-            finally
-            {
-                StoreHost.Server.SessionTimeout = TimeSpan.FromMinutes(30);
-            }
-            Assert.Equal("错误|登录已过期,请重新登录", TestHost.LastLine);
+            Expire(Store);
             Open<LoginView>();
             Assert.True(view.IsDisposed);
 
@@ -365,16 +371,7 @@ namespace AT.Tests
             var store = new Store();
             Assert.True(store.Login("admin", "admin"));
             var logins = Application.OpenForms.OfType<LoginView>().Count();
-            StoreHost.Server.SessionTimeout = TimeSpan.Zero;
-            try
-            {
-                Assert.Null(store.GetModuleAll());
-            }
-            finally
-            {
-                StoreHost.Server.SessionTimeout = TimeSpan.FromMinutes(30);
-            }
-            Assert.Equal("错误|登录已过期,请重新登录", TestHost.LastLine);
+            Expire(store);
             Pump(() => Application.OpenForms.OfType<LoginView>().Count() > logins);
             Assert.Equal(logins + 1, Application.OpenForms.OfType<LoginView>().Count());
         }
