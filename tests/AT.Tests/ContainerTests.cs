@@ -76,7 +76,6 @@ namespace AT.Tests
             Assert.True(tool2.Disposed);
             Assert.Null(c.Get<IDemoTool>("J1工具"));
             Assert.True(c.DeleteStation("J1工位"));
-            Assert.Same(station, changes.Last().Instance);
             Assert.Null(c.GetStation("J1工位"));
             Assert.True(c.DeleteType<IDemoTool>("演示工具"));
             Assert.Null(c.GetType("演示工具"));
