@@ -1,5 +1,5 @@
 // DevExpress 替身 (stand-in), 导航页部分: DevExpress.XtraBars.Navigation / DevExpress.XtraBars.Docking2010.Base。
-// 只依据本项目调用方 (003 基础库的 StationDebugCtl, QueryDataView) 的用法编写, 不是 DevExpress 的源码。
+// 只依据本项目调用方 (基础库的 StationDebugCtl, QueryDataView) 的用法编写, 不是 DevExpress 的源码。
 // TabPane 即 WinForms TabControl, 页 (NavigationPageBase) 即 TabPage, Caption 对应页头文字。
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // DevExpress 替身 (stand-in), 属性表部分: DevExpress.XtraVerticalGrid (.Events / .Rows)。
-// 只依据本项目调用方 (003 基础库的 PropertyView) 的用法编写, 不是 DevExpress 的源码。
+// 只依据本项目调用方 (基础库的 PropertyView) 的用法编写, 不是 DevExpress 的源码。
 // PropertyGridControl 即 WinForms PropertyGrid; PropertyDescriptionControl 显示选中属性的说明。
 using System;
 using System.ComponentModel;
