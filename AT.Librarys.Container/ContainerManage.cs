@@ -298,7 +298,7 @@ namespace AT.Librarys.Container
                 }
                 else
                 {
-                    ModuleInstanceInfo tmp_mii = new ModuleInstanceInfo
+                    itemsInstance.Add(new ModuleInstanceInfo
                     {
                         InstanceName        = instanceName,
                         Instance            = instance,
@@ -306,9 +306,7 @@ namespace AT.Librarys.Container
                         ModuleName          = moduleName,
                         StationName         = stationName,
                         CreateTime          = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff")
-                    };
-
-                    itemsInstance.Add(tmp_mii);
+                    });
 
                     OnItemsChange(instanceName, ItemChangeCategory.Add, instance);
                 }
@@ -371,15 +369,15 @@ namespace AT.Librarys.Container
         {
             try
             {
-                var instanceInfo =  itemsInstance.FindAll(p => p.StationName == stationName);
+                var instanceInfos =  itemsInstance.FindAll(p => p.StationName == stationName);
 
-                if (instanceInfo == null)
+                if (instanceInfos == null)
                 {
                     DS.NotifyG.Error($"删除工具,{stationName}不存在工具");
                     return false;
                 }
 
-                foreach (var item in instanceInfo)
+                foreach (var item in instanceInfos)
                 {
                     DeleteToolkit(stationName, item.InstanceName);
                 }
@@ -454,14 +452,14 @@ namespace AT.Librarys.Container
         {
             try
             {
-                var instanceInfo = itemsInstance.FindAll(p => p.ModuleName == modelueName);
+                var instanceInfos = itemsInstance.FindAll(p => p.ModuleName == modelueName);
 
-                if (instanceInfo == null)
+                if (instanceInfos == null)
                 {
                     return true;
                 }
 
-                foreach (var item in instanceInfo)
+                foreach (var item in instanceInfos)
                 {
                     if (ItemsInstance.Remove(item))
                     {
@@ -1228,12 +1226,12 @@ namespace AT.Librarys.Container
             }
         }
 
-        private List<ExtensionPointMode> GetExtensionPoints(List<ExtensionPointData> ed)
+        private List<ExtensionPointMode> GetExtensionPoints(List<ExtensionPointData> extensionPoints)
         {
             List<ExtensionPointMode> lstEpm = new List<ExtensionPointMode>();
 
 
-            foreach (var item in ed)
+            foreach (var item in extensionPoints)
             {
                 lstEpm.Add(new ExtensionPointMode { Name = item.Point });
             }
@@ -1241,18 +1239,18 @@ namespace AT.Librarys.Container
             return lstEpm;
         }
 
-        private List<ExtensionMode> GetExtensionView(List<ExtensionData> epd)
+        private List<ExtensionMode> GetExtensionView(List<ExtensionData> extensions)
         {
-            List<ExtensionMode> lstEpm = new List<ExtensionMode>();
+            List<ExtensionMode> lstEm = new List<ExtensionMode>();
 
-            foreach (var item in epd)
+            foreach (var item in extensions)
             {
                 foreach (XmlNode node in item.ChildNodes)
                 {
-                lstEpm.Add(new ExtensionMode { Name = item.Point, InerXML = node.InnerXml });
+                lstEm.Add(new ExtensionMode { Name = item.Point, InerXML = node.InnerXml });
                 }
             }
-            return lstEpm;
+            return lstEm;
         }
 
         #endregion

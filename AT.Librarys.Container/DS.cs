@@ -332,7 +332,7 @@ namespace AT.Librarys.Container
                 var view =new AT.Librarys.Container.View.DebugView(title, ctl);
                 view.TopMost = topMost;
                 BufferModuleView.Add(view);
-                if (ico != null && (Form)view is DevExpress.XtraEditors.XtraForm xtraView)
+                if (ico != null && view is DevExpress.XtraEditors.XtraForm xtraView)
                 {
                     xtraView.IconOptions.SvgImage = ico;
                 }
@@ -520,13 +520,12 @@ namespace AT.Librarys.Container
         {
             try
             {
-                List<string> moduleName = typeof(DS).Assembly
+                return typeof(DS).Assembly
                      .GetTypes()
                      .Where(t => typeof(T).IsAssignableFrom(t))
                     .Where(t => t.IsInterface)
                      .Select(t => t.ToString())
                     .ToList();
-                return moduleName;
             }
             catch (Exception ex)
             {
@@ -595,13 +594,13 @@ namespace AT.Librarys.Container
                 string[] directorys = Directory.GetDirectories(folderPath);
                 if (directorys.Length != 0)
                 {
-                    foreach (var Directory in directorys)
+                    foreach (var directory in directorys)
                     {
-                        if ((new DirectoryInfo(Directory).CreationTime.AddDays(indate) - DateTime.Now).TotalSeconds < 0)
+                        if ((new DirectoryInfo(directory).CreationTime.AddDays(indate) - DateTime.Now).TotalSeconds < 0)
                         {
                             //先列出其中的文件,文件删除后再检查文件夹是否为空
-                            list.AddRange(GetAllDirectoryPath(Directory, indate));
-                            list.Add(Directory);
+                            list.AddRange(GetAllDirectoryPath(directory, indate));
+                            list.Add(directory);
                         }
 
                     }

@@ -61,7 +61,7 @@ namespace AT.Librarys.Container.Controls
             this.tpUI.SelectedPage = null;
             this.tpUI.Size = new System.Drawing.Size(645, 1083);
             this.tpUI.TabIndex = 1;
-            this.tpUI.SelectedPageChanged += new DevExpress.XtraBars.Navigation.SelectedPageChangedEventHandler(this.tpWindowImage_SelectedPageChanged);
+            this.tpUI.SelectedPageChanged += new DevExpress.XtraBars.Navigation.SelectedPageChangedEventHandler(this.tpUI_SelectedPageChanged);
             // 
             // pcStationDebug
             // 
@@ -105,7 +105,7 @@ namespace AT.Librarys.Container.Controls
             this.Margin = new System.Windows.Forms.Padding(4);
             this.Name = "StationDebugCtl";
             this.Size = new System.Drawing.Size(1504, 1091);
-            this.Load += new System.EventHandler(this.StationDebugCtl1_Load);
+            this.Load += new System.EventHandler(this.StationDebugCtl_Load);
             ((System.ComponentModel.ISupportInitialize)(this.panelWindow)).EndInit();
             this.panelWindow.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.tpUI)).EndInit();

@@ -25,7 +25,7 @@ namespace AT.Librarys.Container.Controls
         /// 工位调试界面模块功能配置
         /// </summary>
         Config.StationDebugCtlConfig config;
-        private void StationDebugCtl1_Load(object sender, EventArgs e)
+        private void StationDebugCtl_Load(object sender, EventArgs e)
         {
             DS.MainWindow.WaitDialogShow("显示工位调试", "努力加载中..");
             try
@@ -68,7 +68,7 @@ namespace AT.Librarys.Container.Controls
                 {
                     Caption = "信息提示",
                 };
-                tabNotify.Controls.Add((Control)DS.NotifyG.GetUICtl());
+                tabNotify.Controls.Add(DS.NotifyG.GetUICtl());
                 tabNotify.Name = "信息提示";
                 this.tpUI.Pages.Add(tabNotify);
 
@@ -85,7 +85,7 @@ namespace AT.Librarys.Container.Controls
                     var uiset = uiCtls.Find(p => p.InstanceName == v.InstanceName && p.StationName == v.StationName);
                     tabWindowImage.Caption = string.IsNullOrEmpty(uiset?.Alias) ? v.InstanceName : uiset?.Alias;
                     v.EventWindowTop += V_EventWindowImageTop;
-                    tabWindowImage.Controls.Add((Control)v.GetUICtl(DeviceMode.调试));
+                    tabWindowImage.Controls.Add(v.GetUICtl(DeviceMode.调试));
                     this.tpUI.Pages.Add(tabWindowImage);
                 }
                 var w3ds = ContainerManage.Instance.Get<IWindow3D>();
@@ -98,7 +98,7 @@ namespace AT.Librarys.Container.Controls
                     var uiset = uiCtls.Find(p => p.InstanceName == v.InstanceName && p.StationName == v.StationName);
                     tab3D.Caption = string.IsNullOrEmpty(uiset?.Alias) ? v.InstanceName : uiset?.Alias;
                     v.EventWindowTop += V_EventWindowImageTop;
-                    tab3D.Controls.Add((Control)v.GetUICtl(DeviceMode.调试));
+                    tab3D.Controls.Add(v.GetUICtl(DeviceMode.调试));
                     this.tpUI.Pages.Add(tab3D);
                 }
                 var stations = ContainerManage.Instance.Get<IStationBase>();
@@ -111,7 +111,7 @@ namespace AT.Librarys.Container.Controls
                     };
                     var uiset = uiCtls.Find(p => p.InstanceName == v.InstanceName);
                     tabH.Caption = string.IsNullOrEmpty(uiset?.Alias) ? v.InstanceName : uiset?.Alias;
-                    tabH.Controls.Add((Control)v.GetUICtl());
+                    tabH.Controls.Add(v.GetUICtl());
                     this.tpUI.Pages.Add(tabH);
                 }
             }
@@ -129,8 +129,8 @@ namespace AT.Librarys.Container.Controls
             }
             this.BeginInvoke(new Action(() =>
             {
-                int mi = this.tpUI.Pages.ToList<DevExpress.XtraBars.Navigation.NavigationPageBase>().FindIndex(p => p.Caption == "信息提示");
-                this.tpUI.SelectedPageIndex = mi;
+                int notifyIndex = this.tpUI.Pages.ToList<DevExpress.XtraBars.Navigation.NavigationPageBase>().FindIndex(p => p.Caption == "信息提示");
+                this.tpUI.SelectedPageIndex = notifyIndex;
             }));
         }
 
@@ -153,7 +153,7 @@ namespace AT.Librarys.Container.Controls
                     tabHome.Tag = v;
                     tabHome.Caption = v.InstanceName;
                     tabHome.ItemShowMode = DevExpress.XtraBars.Navigation.ItemShowMode.ImageAndText;
-                    tabHome.Controls.Add((Control)v.GetUDCtl());
+                    tabHome.Controls.Add(v.GetUDCtl());
                     tabHome.ImageOptions.SvgImage = v?.GetICO();
                     this.tabOperation.Pages.Add(tabHome);
                 }
@@ -171,20 +171,20 @@ namespace AT.Librarys.Container.Controls
                 if (e?.Page == null)
                     return;
                 var station = DS.Container.GetStation(e.Page.Caption);
-                var para1 = this.tpUI.Pages.FindFirst(p => p.Tag == station) as DevExpress.XtraBars.Navigation.TabNavigationPage;
-                if (para1 == null)
+                var page = this.tpUI.Pages.FindFirst(p => p.Tag == station) as DevExpress.XtraBars.Navigation.TabNavigationPage;
+                if (page == null)
                 {
-                    var t = ((IStationBase)station).GetUICtl();
-                    if (t != null)
+                    var uiCtl = station.GetUICtl();
+                    if (uiCtl != null)
                     {
-                        para1 = new DevExpress.XtraBars.Navigation.TabNavigationPage();
-                        para1.Tag = station;
-                        para1.Caption = station.InstanceName;
-                        para1.Controls.Add(t);
-                        this.tpUI.Pages.Add(para1);
+                        page = new DevExpress.XtraBars.Navigation.TabNavigationPage();
+                        page.Tag = station;
+                        page.Caption = station.InstanceName;
+                        page.Controls.Add(uiCtl);
+                        this.tpUI.Pages.Add(page);
                     }
                 }
-                this.tpUI.SelectedPage = para1;
+                this.tpUI.SelectedPage = page;
             }
             catch (Exception ex)
             {
@@ -209,7 +209,7 @@ namespace AT.Librarys.Container.Controls
                     return false;
                 }
                 StationModule = station;
-                DS.EnableStationControl(DS.GetControls(((IModuleBase)station).GetUDCtl().Controls), stationName, DS.UserService.CurrentUser?.UserLevel);
+                DS.EnableStationControl(DS.GetControls(station.GetUDCtl().Controls), stationName, DS.UserService.CurrentUser?.UserLevel);
             }
             catch (Exception ex)
             {
@@ -232,7 +232,7 @@ namespace AT.Librarys.Container.Controls
                 DS.NotifyG?.Error(ex.ToString());
             }
         }
-        private void tpWindowImage_SelectedPageChanged(object sender, DevExpress.XtraBars.Navigation.SelectedPageChangedEventArgs e)
+        private void tpUI_SelectedPageChanged(object sender, DevExpress.XtraBars.Navigation.SelectedPageChangedEventArgs e)
         {
             try
             {

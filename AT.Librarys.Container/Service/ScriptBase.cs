@@ -252,8 +252,8 @@ namespace AT.Librarys.Container.Service
 
                 if (instance == null) return ret;
 
-                var field = instance.GetType().GetRuntimeFields();
-                foreach (var item in field)
+                var fields = instance.GetType().GetRuntimeFields();
+                foreach (var item in fields)
                 {
                     dynamic value = item.GetValue(instance);
                     ret.Add(new VariableValue(item.Name, value));

@@ -379,50 +379,50 @@ namespace AT.Librarys.Container.Station
 
                     for (int i = 0; i < line.Items.Count; i++)
                     {
-                        var camera = line.Items[i].Camera;
+                        var pointAngle = line.Items[i].Camera;
                         var itemName = line.Items[i].ItemName;
 
-                        if (camera != null)
+                        if (pointAngle != null)
                         {
                             var colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.行);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Point.Row;
+                                row[colName] = pointAngle.Point.Row;
 
                             colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.列);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Point.Column;
+                                row[colName] = pointAngle.Point.Column;
 
                             colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.角度);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Angle;
+                                row[colName] = pointAngle.Angle;
                         }
 
-                        camera = line.Items[i].Offset;
-                        if (camera != null)
+                        pointAngle = line.Items[i].Offset;
+                        if (pointAngle != null)
                         {
                             var colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.差X);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Point.Row;
+                                row[colName] = pointAngle.Point.Row;
                             colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.差Y);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Point.Column;
+                                row[colName] = pointAngle.Point.Column;
                             colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.差A);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Angle;
+                                row[colName] = pointAngle.Angle;
                         }
 
-                        camera = line.Items[i].Value;
-                        if (camera != null)
+                        pointAngle = line.Items[i].Value;
+                        if (pointAngle != null)
                         {
                             var colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.X);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Point.Row;
+                                row[colName] = pointAngle.Point.Row;
                             colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.Y);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Point.Column;
+                                row[colName] = pointAngle.Point.Column;
                             colName = CreateColumnName(columnNamePara, itemName, PositionColumnNameType.A);
                             if (allColumnNames.Exists(c => c == colName))
-                                row[colName] = camera.Angle;
+                                row[colName] = pointAngle.Angle;
                         }
 
                         if (!string.IsNullOrEmpty(line.Items[i].MeasureValue))

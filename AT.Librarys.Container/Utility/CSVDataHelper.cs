@@ -235,8 +235,7 @@ namespace AT.Librarys.Container.Utility
                 {
                     for (int column = 0; column < colnum; column++)
                     {
-                        var i = 1 + column;
-                        var columnCsv = new DataColumn(i.ToString());
+                        var columnCsv = new DataColumn((1 + column).ToString());
                         dt.Columns.Add(columnCsv);
                     }
                 }
@@ -297,8 +296,8 @@ namespace AT.Librarys.Container.Utility
                 foreach (FileInfo f in di.GetFiles())
                 {
                     if (f.Extension != ".csv") continue;
-                    int a = int.Parse(DateTime.Now.AddDays(-HowManyDays).ToString("yyyyMMdd"));
-                    if (a >= int.Parse(f.CreationTime.ToString("yyyyMMdd"))) File.Delete($@"{fileFolderPath}\{f.Name}");
+                    int cutoffDate = int.Parse(DateTime.Now.AddDays(-HowManyDays).ToString("yyyyMMdd"));
+                    if (cutoffDate >= int.Parse(f.CreationTime.ToString("yyyyMMdd"))) File.Delete($@"{fileFolderPath}\{f.Name}");
                 }
             }
             catch (Exception ex)

@@ -44,9 +44,9 @@ partial class DebugStationView
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             Text = "工位调试";
             WindowState = FormWindowState.Maximized;
-            Activated += StationDebugView_Activated;
-            FormClosing += HWindowDebugView_FormClosing;
-            Load += StationDebugView1_Load;
+            Activated += DebugStationView_Activated;
+            FormClosing += DebugStationView_FormClosing;
+            Load += DebugStationView_Load;
             ResumeLayout(false);
     }
 

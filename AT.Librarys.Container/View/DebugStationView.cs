@@ -51,7 +51,7 @@ public partial class DebugStationView : XtraFormBase
         };
     }
 
-    private void StationDebugView1_Load(object sender, EventArgs e)
+    private void DebugStationView_Load(object sender, EventArgs e)
     {
         try
         {
@@ -83,11 +83,11 @@ public partial class DebugStationView : XtraFormBase
 
     public bool IsShow;
 
-    private void HWindowDebugView_FormClosing(object sender, FormClosingEventArgs e)
+    private void DebugStationView_FormClosing(object sender, FormClosingEventArgs e)
     {
     }
 
-    private void StationDebugView_Activated(object sender, EventArgs e)
+    private void DebugStationView_Activated(object sender, EventArgs e)
     {
         DS.Mode = DeviceMode.调试;
     }

@@ -142,7 +142,7 @@ partial class InputNameDialog
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             Text = "对话框";
             TopMost = true;
-            Load += AddStationDialog_Load;
+            Load += InputNameDialog_Load;
             ((System.ComponentModel.ISupportInitialize)tbxName.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)layoutControl1).EndInit();
             layoutControl1.ResumeLayout(false);

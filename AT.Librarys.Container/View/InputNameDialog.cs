@@ -23,7 +23,7 @@ public partial class InputNameDialog : XtraFormBase
         InitializeComponent();
     }
 
-    private void AddStationDialog_Load(object sender, EventArgs e)
+    private void InputNameDialog_Load(object sender, EventArgs e)
     {
         try
         {

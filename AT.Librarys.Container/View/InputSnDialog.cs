@@ -22,7 +22,7 @@ namespace AT.Librarys.Container.View
             this.InitializeComponent();
         }
 
-        private void AddStationDialog_Load(object sender, EventArgs e)
+        private void InputSnDialog_Load(object sender, EventArgs e)
         {
             try
             {
@@ -34,7 +34,7 @@ namespace AT.Librarys.Container.View
             }
         }
 
-        private void btnOK_Click(object sender, EventArgs e)
+        private void btnExecute_Click(object sender, EventArgs e)
         {
             try
             {
@@ -111,7 +111,7 @@ namespace AT.Librarys.Container.View
             this.btnExecute.StyleController = this.layoutControl1;
             this.btnExecute.TabIndex = 3;
             this.btnExecute.Text = "确认";
-            this.btnExecute.Click += new EventHandler(this.btnOK_Click);
+            this.btnExecute.Click += new EventHandler(this.btnExecute_Click);
             this.Root.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.False;
             this.Root.GroupBordersVisible = false;
             this.Root.Items.AddRange(new BaseLayoutItem[] { this.layoutControlItem1, this.emptySpaceItem1, this.layoutControlItem4 });
@@ -150,7 +150,7 @@ namespace AT.Librarys.Container.View
             base.MinimizeBox = false;
             base.Name = "InputSnDialog";
             base.StartPosition = FormStartPosition.CenterScreen;
-            base.Load += new EventHandler(this.AddStationDialog_Load);
+            base.Load += new EventHandler(this.InputSnDialog_Load);
             this.tbxName.Properties.EndInit();
             this.layoutControl1.EndInit();
             this.layoutControl1.ResumeLayout(false);

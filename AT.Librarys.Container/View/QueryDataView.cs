@@ -13,8 +13,8 @@ namespace AT.Librarys.Container.View
         public QueryDataView()
         {
             this.InitializeComponent();
-            base.Width = Convert.ToInt32((double) (Screen.PrimaryScreen.Bounds.Width * 0.9));
-            base.Height = Convert.ToInt32((double) (Screen.PrimaryScreen.Bounds.Height * 0.9));
+            base.Width = Convert.ToInt32(Screen.PrimaryScreen.Bounds.Width * 0.9);
+            base.Height = Convert.ToInt32(Screen.PrimaryScreen.Bounds.Height * 0.9);
         }
 
         private void InitUI()
@@ -74,12 +74,12 @@ namespace AT.Librarys.Container.View
             base.Name = "QueryDataView";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "查询";
-            base.Load += new EventHandler(this.QueryView_Load);
+            base.Load += new EventHandler(this.QueryDataView_Load);
             this.tpUI.EndInit();
             base.ResumeLayout(false);
         }
 
-        private void QueryView_Load(object sender, EventArgs e)
+        private void QueryDataView_Load(object sender, EventArgs e)
         {
             this.InitUI();
         }

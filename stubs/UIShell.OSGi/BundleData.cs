@@ -74,7 +74,7 @@ namespace UIShell.OSGi.Configuration.BundleManifest
                 SymbolicName = root.GetAttribute("SymbolicName"),
                 HostBundleSymbolicName = root.GetAttribute("HostBundleSymbolicName"),
                 Path = System.IO.Path.GetFullPath(folder).TrimEnd(System.IO.Path.DirectorySeparatorChar),
-                StartLevel = int.TryParse(root.GetAttribute("StartLevel"), out var level) ? level : (int?)null,
+                StartLevel = int.TryParse(root.GetAttribute("StartLevel"), out var level) ? level : null,
                 InitializedState = root.GetAttribute("InitializedState") == "Installed" ? BundleInitializedState.Installed : BundleInitializedState.Active,
             };
             foreach (XmlElement e in root.ChildNodes.OfType())

@@ -9,7 +9,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
     /// </summary>
     public class CBox3
     {
-        public CBox3() { Center = new CPoint3((float)10, (float)10, (float)10); LengthX = 10; LengthY = 10; LengthZ = 10; }
+        public CBox3() { Center = new CPoint3(10, 10, 10); LengthX = 10; LengthY = 10; LengthZ = 10; }
         public CBox3(CPoint3 center, double rotXDeg, double rotYDeg, double rotZDeg,
                         double lengthX, double lengthY, double lengthZ)
         {

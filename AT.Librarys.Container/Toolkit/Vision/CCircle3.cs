@@ -201,11 +201,6 @@ namespace AT.Librarys.Container.Toolkit.Vision
             vAxisX /= vNorm; vAxisY /= vNorm; vAxisZ /= vNorm;
 
 
-            // 圆心直接使用传入值（px,py,pz）
-            double centerX = px;
-            double centerY = py;
-            double centerZ = pz;
-
             // 构造旋转矩阵列：列0 = uPlanar (局部X), 列1 = vAxis (局部Y), 列2 = n (局部Z)
             double n00 = uPlanarX;
             double n10 = uPlanarY;
@@ -244,7 +239,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
             double toDeg = 180.0 / Math.PI;
 
             return new CCircle3(
-                new CPoint3(centerX, centerY, centerZ),
+                new CPoint3(px, py, pz),   // 圆心直接使用传入值（px,py,pz）
                 rotXDeg: yawRad * toDeg,   // RotX
                 rotYDeg: pitchRad * toDeg, // RotY
                 rotZDeg: rollRad * toDeg,  // RotZ

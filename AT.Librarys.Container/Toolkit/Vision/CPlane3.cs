@@ -219,9 +219,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
             };
 
             // Rz · (Ry · Rx)
-            double[,] RyT = Mult(Ry, Rx);
-            double[,] R = Mult(Rz, RyT);
-            return R;
+            return Mult(Rz, Mult(Ry, Rx));
         }
 
         /// <summary>
@@ -280,10 +278,10 @@ namespace AT.Librarys.Container.Toolkit.Vision
                 ? reference2
                 : reference1;
 
-            double ux = referenceAxis[0] * nx + referenceAxis[1] * ny + referenceAxis[2] * nz;
-            double uxPlanar = referenceAxis[0] - ux * nx;
-            double uyPlanar = referenceAxis[1] - ux * ny;
-            double uzPlanar = referenceAxis[2] - ux * nz;
+            double dot = referenceAxis[0] * nx + referenceAxis[1] * ny + referenceAxis[2] * nz;
+            double uxPlanar = referenceAxis[0] - dot * nx;
+            double uyPlanar = referenceAxis[1] - dot * ny;
+            double uzPlanar = referenceAxis[2] - dot * nz;
             double unorm = Math.Sqrt(uxPlanar * uxPlanar + uyPlanar * uyPlanar + uzPlanar * uzPlanar);
             if (unorm < 1e-12)
             {
@@ -440,13 +438,13 @@ namespace AT.Librarys.Container.Toolkit.Vision
             double[] tmp = Math.Abs(nz_) < 0.9 ? new[] { 0.0, 0, 1.0 } : new[] { 1.0, 0, 0 };
             double px_ = ny_ * tmp[2] - nz_ * tmp[1];
             double py_ = nz_ * tmp[0] - nx_ * tmp[2];
-            double pz__ = nx_ * tmp[1] - ny_ * tmp[0];
-            double pL = Math.Sqrt(px_ * px_ + py_ * py_ + pz__ * pz__);
-            if (pL < 1e-12) { px_ = 1; py_ = 0; pz__ = 0; pL = 1; }
-            px_ /= pL; py_ /= pL; pz__ /= pL;
+            double pz_ = nx_ * tmp[1] - ny_ * tmp[0];
+            double pL = Math.Sqrt(px_ * px_ + py_ * py_ + pz_ * pz_);
+            if (pL < 1e-12) { px_ = 1; py_ = 0; pz_ = 0; pL = 1; }
+            px_ /= pL; py_ /= pL; pz_ /= pL;
 
-            double sx_ = ny_ * pz__ - nz_ * py_;
-            double sy_ = nz_ * px_ - nx_ * pz__;
+            double sx_ = ny_ * pz_ - nz_ * py_;
+            double sy_ = nz_ * px_ - nx_ * pz_;
             double sz_ = nx_ * py_ - ny_ * px_;
             double sL = Math.Sqrt(sx_ * sx_ + sy_ * sy_ + sz_ * sz_);
             if (sL < 1e-12) { sx_ = 0; sy_ = 1; sz_ = 0; sL = 1; }
@@ -457,7 +455,7 @@ namespace AT.Librarys.Container.Toolkit.Vision
             foreach (var p in pts)
             {
                 double rx = p.X - cx, ry = p.Y - cy, rz = p.Z - cz;
-                double ti = rx * px_ + ry * py_ + rz * pz__;
+                double ti = rx * px_ + ry * py_ + rz * pz_;
                 double sj = rx * sx_ + ry * sy_ + rz * sz_;
                 if (ti < minU) minU = ti;
                 if (ti > maxU) maxU = ti;
@@ -468,13 +466,9 @@ namespace AT.Librarys.Container.Toolkit.Vision
             double lengthX = Math.Max(1e-6, maxU - minU);
             double lengthY = Math.Max(1e-6, maxV - minV);
 
-            double nxF = nx_;
-            double nyF = ny_;
-            double nzF = nz_;
-
-            double pitch = Math.Asin(-pz__);
+            double pitch = Math.Asin(-pz_);
             double yaw = Math.Atan2(py_, px_);
-            double roll = Math.Atan2(sz_, nzF);
+            double roll = Math.Atan2(sz_, nz_);
 
             return new CPlane3(new CPoint3(cx, cy, cz),
                 rotXDeg: roll * 180.0 / Math.PI,
