@@ -19,7 +19,7 @@ namespace AT.Tests
     public class DemoStation : StationBase<ConfigBase>, IStationBase { }
 
     /// <summary>
-    /// J1 模块容器
+    /// 模块容器
     /// </summary>
     public class ContainerTests
     {
@@ -41,42 +41,42 @@ namespace AT.Tests
             Assert.Contains(type, c.GetTypes<IToolkitBase>());
             Assert.Contains(type, c.GetTypes(typeof(IDemoTool).FullName));
 
-            var tool = (DemoTool)c.CreateInstance("J1工具", type);
-            tool.StationName = "J1工位";
-            Assert.Equal(("演示工具", "J1工具", "1.0.1"), (tool.ModuleName, tool.InstanceName, tool.Version));
+            var tool = (DemoTool)c.CreateInstance("容器工具", type);
+            tool.StationName = "容器工位";
+            Assert.Equal(("演示工具", "容器工具", "1.0.1"), (tool.ModuleName, tool.InstanceName, tool.Version));
             Assert.Equal(ItemChangeCategory.Create, changes.Last().Category);
 
-            Assert.True(c.AddOrUpdate<IDemoTool>("J1工位", "J1工具", "演示工具", tool));
+            Assert.True(c.AddOrUpdate<IDemoTool>("容器工位", "容器工具", "演示工具", tool));
             Assert.Equal(ItemChangeCategory.Add, changes.Last().Category);
             var station = new DemoStation();
-            Assert.True(c.AddOrUpdate<IStationBase>(null, "J1工位", "演示工位", station));
+            Assert.True(c.AddOrUpdate<IStationBase>(null, "容器工位", "演示工位", station));
 
-            Assert.Same(tool, c.Get<IDemoTool>("J1工具"));
-            Assert.Same(tool, c.Get<IDemoTool>("J1工位", "J1工具"));
-            Assert.Same(tool, c.GetToolkit("J1工位", "J1工具"));
-            Assert.Same(tool, c.GetToolkitInstance("J1工位", "J1工具"));
-            Assert.Same(station, c.GetStation("J1工位"));
-            Assert.Same(station, c.GetStationInstance("J1工位"));
+            Assert.Same(tool, c.Get<IDemoTool>("容器工具"));
+            Assert.Same(tool, c.Get<IDemoTool>("容器工位", "容器工具"));
+            Assert.Same(tool, c.GetToolkit("容器工位", "容器工具"));
+            Assert.Same(tool, c.GetToolkitInstance("容器工位", "容器工具"));
+            Assert.Same(station, c.GetStation("容器工位"));
+            Assert.Same(station, c.GetStationInstance("容器工位"));
             Assert.Contains(tool, c.GetModule(typeof(IDemoTool).FullName));
-            Assert.Contains("J1工具", c.GetInstanceNames<IDemoTool>());
-            Assert.Contains("J1工位", c.GetInstanceNamesAll());
-            Assert.Same(tool, DS.UpdateToolkit<IDemoTool>("J1工具", null));
-            Assert.Same(station, DS.UpdateStation<IStationBase>("J1工位", null));
+            Assert.Contains("容器工具", c.GetInstanceNames<IDemoTool>());
+            Assert.Contains("容器工位", c.GetInstanceNamesAll());
+            Assert.Same(tool, DS.UpdateToolkit<IDemoTool>("容器工具", null));
+            Assert.Same(station, DS.UpdateStation<IStationBase>("容器工位", null));
 
             // 同一键(实例名+接口+工位)再次加入: 更新, 旧实例被释放
             var tool2 = new DemoTool();
-            Assert.True(c.AddOrUpdate<IDemoTool>("J1工位", "J1工具", "演示工具", tool2));
+            Assert.True(c.AddOrUpdate<IDemoTool>("容器工位", "容器工具", "演示工具", tool2));
             Assert.Equal(ItemChangeCategory.Update, changes.Last().Category);
             Assert.True(tool.Disposed);
-            Assert.Single(c.Gets<IDemoTool>("J1工具"));
+            Assert.Single(c.Gets<IDemoTool>("容器工具"));
             Assert.Same(tool2, c.GetFirst<IDemoTool>());
 
-            Assert.True(c.DeleteToolkit("J1工位", "J1工具"));
+            Assert.True(c.DeleteToolkit("容器工位", "容器工具"));
             Assert.Equal(ItemChangeCategory.Delete, changes.Last().Category);
             Assert.True(tool2.Disposed);
-            Assert.Null(c.Get<IDemoTool>("J1工具"));
-            Assert.True(c.DeleteStation("J1工位"));
-            Assert.Null(c.GetStation("J1工位"));
+            Assert.Null(c.Get<IDemoTool>("容器工具"));
+            Assert.True(c.DeleteStation("容器工位"));
+            Assert.Null(c.GetStation("容器工位"));
             Assert.True(c.DeleteType<IDemoTool>("演示工具"));
             Assert.Null(c.GetType("演示工具"));
         }
@@ -84,16 +84,16 @@ namespace AT.Tests
         [Fact]
         public void DeleteByModuleAndNameAndStation()
         {
-            c.AddOrUpdate<IDemoTool>("J1工位B", "工具B1", "模块B", new DemoTool());
-            c.AddOrUpdate<IDemoTool>("J1工位B", "工具B2", "模块B", new DemoTool());
-            c.AddOrUpdate<IDemoTool>("J1工位C", "工具C1", "模块C", new DemoTool());
-            c.AddOrUpdate<IDemoTool>("J1工位C", "工具C2", "模块C", new DemoTool());
+            c.AddOrUpdate<IDemoTool>("容器工位B", "工具B1", "模块B", new DemoTool());
+            c.AddOrUpdate<IDemoTool>("容器工位B", "工具B2", "模块B", new DemoTool());
+            c.AddOrUpdate<IDemoTool>("容器工位C", "工具C1", "模块C", new DemoTool());
+            c.AddOrUpdate<IDemoTool>("容器工位C", "工具C2", "模块C", new DemoTool());
 
             Assert.True(c.DeleteModule("模块B"));
             Assert.Empty(c.Gets<IDemoTool>().Where(p => p.ModuleName == "模块B" || p.InstanceName.StartsWith("工具B")));
-            Assert.True(c.DeleteToolkit("J1工位C"));
-            Assert.Null(c.Get<IDemoTool>("J1工位C", "工具C1"));
-            Assert.Null(c.Get<IDemoTool>("J1工位C", "工具C2"));
+            Assert.True(c.DeleteToolkit("容器工位C"));
+            Assert.Null(c.Get<IDemoTool>("容器工位C", "工具C1"));
+            Assert.Null(c.Get<IDemoTool>("容器工位C", "工具C2"));
 
             c.AddOrUpdate<IDemoTool>(null, "工具D", "模块D", new DemoTool());
             Assert.True(c.Delete("工具D"));

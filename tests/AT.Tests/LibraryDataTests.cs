@@ -11,7 +11,7 @@ using Xunit;
 namespace AT.Tests
 {
     /// <summary>
-    /// J6 结果记录与导出, J9 CSV 文件
+    /// 结果记录与导出, CSV 文件
     /// </summary>
     public class LibraryDataTests
     {
@@ -107,7 +107,7 @@ namespace AT.Tests
         [Fact]
         public void CsvWrittenReadBackExportedCopied()
         {
-            var folder = Path.Combine(TestHost.WorkDir, "J9");
+            var folder = Path.Combine(TestHost.WorkDir, "CSV");
             var csv = new CSVDataHelper { FileFolderPath = folder, FileName = "记录", Title = "名称,值" };
             csv.Init();
             Assert.True(Directory.Exists(folder));
@@ -167,7 +167,7 @@ namespace AT.Tests
             Assert.True(Directory.Exists(Path.Combine(Environment.CurrentDirectory, "数据", "Data")));
 
             // 每写 200 次以上删除一次: 超过 HowManyDays 的 csv 删除, 其他文件与较新的 csv 保留
-            var folder = Path.Combine(TestHost.WorkDir, "J9旧");
+            var folder = Path.Combine(TestHost.WorkDir, "CSV旧");
             Directory.CreateDirectory(folder);
             string Make(string name, int days)
             {

@@ -14,7 +14,7 @@ namespace AT.Tests
     public class LibStationB : AT.Librarys.Container.Station.StationBase<AT.Librarys.Container.Service.ConfigBase>, AT.Librarys.Container.Station.IStationBase { }
 
     /// <summary>
-    /// J7 三维几何(期望值为手算), J8 转换
+    /// 三维几何(期望值为手算), 转换
     /// </summary>
     public class LibraryGeometryTests
     {
@@ -161,7 +161,7 @@ namespace AT.Tests
             Near(3, 2, 3, top); Near(-1, 2, 3, bottom);
             var circle = cyl.GetCircle(true, 4);
             Near(3, 2, 2, circle[0]); Near(3, 3, 3, circle[1]); Near(3, 2, 4, circle[2]); Near(3, 1, 3, circle[3]);
-            var (t, b, g) = cyl.GetWireframe(4, 2);
+            var (_, _, g) = cyl.GetWireframe(4, 2);
             Assert.Equal(2, g.Length);
             Near(-1, 2, 2, g[0].Point1); Near(3, 2, 2, g[0].Point2);
             Near(-1, 2, 4, g[1].Point1); Near(3, 2, 4, g[1].Point2);

@@ -35,7 +35,7 @@ namespace AT.Tests
     }
 
     /// <summary>
-    /// J3 设备配置、权限、过期文件、类型名称, J4 模块基类(配置以外)
+    /// 设备配置、权限、过期文件、类型名称, 模块基类(配置以外)
     /// </summary>
     public class LibraryModuleTests
     {
@@ -52,15 +52,15 @@ namespace AT.Tests
         public void DeviceConfigPermissionsFollowTheUserLevel()
         {
             var config = DS.ConfigService.Read<DeviceServiceConfig>("设备配置", false);
-            config.StationPermissionItems.RemoveAll(p => p.StationName == "J3工位");
+            config.StationPermissionItems.RemoveAll(p => p.StationName == "权限工位");
             config.StationPermissionItems.Add(new StationPermissionItem
             {
-                StationName = "J3工位",
+                StationName = "权限工位",
                 Items = { new UserLevelPermissionItem { UserLevel = UserLevel.二级, PermissionControls = { new PermissionControl { Name = "保存", Enable = false, Vivible = false } } } }
             });
             Assert.True(DS.ConfigService.Save("设备配置", config, false, false));
             Assert.True(DS.Init());
-            Assert.Contains(DS.Config.StationPermissionItems, p => p.StationName == "J3工位");
+            Assert.Contains(DS.Config.StationPermissionItems, p => p.StationName == "权限工位");
 
             // 配置服务读不到设备配置: 返回 false
             var field = typeof(DS).GetField("configService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
@@ -89,7 +89,7 @@ namespace AT.Tests
             {
                 // 配置的等级: 只有配置到的控件按配置改变(子控件递归)
                 TestHost.User.CurrentUser = new UserInfo { UserName = "二级员", UserLevel = UserLevel.二级 };
-                Assert.True(DS.EnableStationControl(controls, "J3工位", DS.UserService.CurrentUser?.UserLevel));
+                Assert.True(DS.EnableStationControl(controls, "权限工位", DS.UserService.CurrentUser?.UserLevel));
                 Assert.Equal((false, false, true, true), (save.Enabled, save.Visible, run.Enabled, run.Visible));
 
                 // 其他工位没有配置: 不变
@@ -99,12 +99,12 @@ namespace AT.Tests
 
                 // 没有用户: 带名称的控件全部禁用
                 TestHost.User.CurrentUser = null;
-                DS.EnableStationControl(controls, "J3工位", DS.UserService.CurrentUser?.UserLevel);
+                DS.EnableStationControl(controls, "权限工位", DS.UserService.CurrentUser?.UserLevel);
                 Assert.Equal((false, false, true), (save.Enabled, run.Enabled, label.Enabled));
 
                 // 四级: 全部可用
                 TestHost.User.CurrentUser = user;
-                DS.EnableStationControl(controls, "J3工位", DS.UserService.CurrentUser?.UserLevel);
+                DS.EnableStationControl(controls, "权限工位", DS.UserService.CurrentUser?.UserLevel);
                 Assert.Equal((true, true), (save.Enabled, run.Enabled));
             }
             finally
@@ -117,7 +117,7 @@ namespace AT.Tests
         [Fact]
         public void OverdueFilesAndEmptyFoldersAreDeleted()
         {
-            var dir = Path.Combine(TestHost.WorkDir, "J3过期");
+            var dir = Path.Combine(TestHost.WorkDir, "过期文件");
             var old = DateTime.Now.AddDays(-10);
             string Make(string name, bool isOld)
             {
@@ -154,31 +154,31 @@ namespace AT.Tests
 
             var tool = new LibTool();
             var station = new LibRefStation();
-            DS.Container.AddOrUpdate<ILibTool>(null, "J3工具", "库工具", tool);
-            DS.Container.AddOrUpdate<IStationBase>(null, "J3引用工位", "库工位", station);
+            DS.Container.AddOrUpdate<ILibTool>(null, "查找工具", "库工具", tool);
+            DS.Container.AddOrUpdate<IStationBase>(null, "查找工位", "库工位", station);
             try
             {
-                Assert.Same(tool, DS.Get<ILibTool>("J3工具"));
+                Assert.Same(tool, DS.Get<ILibTool>("查找工具"));
                 // 引用名称不同: 按名称重新取; 名称相同: 保留原引用
-                Assert.Same(tool, DS.UpdateToolkit<ILibTool>("J3工具", new LibTool { InstanceName = "旧工具" }));
-                var own = new LibTool { InstanceName = "J3工具" };
-                Assert.Same(own, DS.UpdateToolkit<ILibTool>("J3工具", own));
-                Assert.Same(station, DS.UpdateStation<IStationBase>("J3引用工位", new LibRefStation { InstanceName = "旧工位" }));
-                var ownStation = new LibRefStation { InstanceName = "J3引用工位" };
-                Assert.Same(ownStation, DS.UpdateStation<IStationBase>("J3引用工位", ownStation));
+                Assert.Same(tool, DS.UpdateToolkit<ILibTool>("查找工具", new LibTool { InstanceName = "旧工具" }));
+                var own = new LibTool { InstanceName = "查找工具" };
+                Assert.Same(own, DS.UpdateToolkit<ILibTool>("查找工具", own));
+                Assert.Same(station, DS.UpdateStation<IStationBase>("查找工位", new LibRefStation { InstanceName = "旧工位" }));
+                var ownStation = new LibRefStation { InstanceName = "查找工位" };
+                Assert.Same(ownStation, DS.UpdateStation<IStationBase>("查找工位", ownStation));
             }
             finally
             {
-                DS.Container.Delete("J3工具");
-                DS.Container.Delete("J3引用工位");
+                DS.Container.Delete("查找工具");
+                DS.Container.Delete("查找工位");
             }
         }
 
         [Fact]
         public void ModuleReferencesInstallAndUninstall()
         {
-            var station = new LibRefStation { InstanceName = "J4工位" };
-            var tool = new LibTool { InstanceName = "J4工具" };
+            var station = new LibRefStation { InstanceName = "引用工位" };
+            var tool = new LibTool { InstanceName = "引用工具" };
             Assert.True(station.InstallOrUpdateRef("Tool", tool));
             Assert.True(station.InstallOrUpdateRef("Spare", tool));
             Assert.True(station.InstallOrUpdateRef("Plain", tool));   // 没有 [Module]: 不装
@@ -187,7 +187,7 @@ namespace AT.Tests
 
             var refs = station.GetReference();
             Assert.Equal(new[] { "Spare", "Tool" }, refs.Select(p => p.PropertyName).OrderBy(p => p));
-            Assert.All(refs, p => Assert.Equal(("J4工位", typeof(ILibTool).FullName, "J4工具"), (p.StationName, p.InterfaceName, p.InstanceName)));
+            Assert.All(refs, p => Assert.Equal(("引用工位", typeof(ILibTool).FullName, "引用工具"), (p.StationName, p.InterfaceName, p.InstanceName)));
 
             Assert.True(station.UninstallRef("Tool", new LibTool()));   // 不是当前引用: 不变
             Assert.Same(tool, station.Tool);
@@ -244,14 +244,14 @@ namespace AT.Tests
         [Fact]
         public void InstrumentLimits()
         {
-            var meter = new LibInstrument { InstanceName = "J4仪表", StationName = "工位" };
-            Assert.False(meter.SetLimit("J4仪表", 1, 0));   // 还没有配置
-            Assert.StartsWith("错误|工位.J4仪表:System.NullReferenceException", TestHost.LastLine);
+            var meter = new LibInstrument { InstanceName = "限值仪表", StationName = "工位" };
+            Assert.False(meter.SetLimit("限值仪表", 1, 0));   // 还没有配置
+            Assert.StartsWith("错误|工位.限值仪表:System.NullReferenceException", TestHost.LastLine);
 
             meter.Config = new InstrumentConfigBase();
-            Assert.Equal(new List<string> { "J4仪表" }, meter.GetResultValueName());
-            Assert.True(meter.SetLimit("J4仪表", 5.5, 1.5));
-            Assert.True(meter.GetLimit("J4仪表", out double lu, out double ll));
+            Assert.Equal(new List<string> { "限值仪表" }, meter.GetResultValueName());
+            Assert.True(meter.SetLimit("限值仪表", 5.5, 1.5));
+            Assert.True(meter.GetLimit("限值仪表", out double lu, out double ll));
             Assert.Equal((5.5, 1.5), (lu, ll));
             Assert.False(meter.SetLimit("其他", 9, 9));
             Assert.False(meter.GetLimit("其他", out lu, out ll));

@@ -24,7 +24,7 @@ namespace AT.Tests
     }
 
     /// <summary>
-    /// J2 插件安装、列表、卸载(经 UIShell.OSGi 替身)
+    /// 插件安装、列表、卸载(经 UIShell.OSGi 替身)
     /// </summary>
     public class PluginTests
     {

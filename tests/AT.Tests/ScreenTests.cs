@@ -70,7 +70,7 @@ namespace AT.Tests
     }
 
     /// <summary>
-    /// J11 模块调试窗体, J12 工位调试, J13 数据查询, J14 日志/设置/关于, J15 对话框与翻译
+    /// 模块调试窗体, 工位调试, 数据查询, 日志/设置/关于, 对话框与翻译
     /// </summary>
     public class ScreenTests : IDisposable
     {
@@ -84,7 +84,7 @@ namespace AT.Tests
             foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                 form.Close();
             Pump(() => Application.OpenForms.Count == 0);
-            foreach (var name in new[] { "J11工位", "J11模板", "J12工位", "J12工位B", "J13工位" })
+            foreach (var name in new[] { "窗体工位", "窗体模板", "调试工位", "调试工位B", "查询工位" })
                 DS.Container.Delete(name);
         }
 
@@ -111,10 +111,10 @@ namespace AT.Tests
         static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();
 
         [Fact]
-        public void J11_ShowDebugViewHostsModuleOrGivenControl()
+        public void ShowDebugViewHostsModuleOrGivenControl()
         {
-            var station = new ScreenStation("J11工位");
-            var serve = new ScreenFindModel { InstanceName = "J11模板" };
+            var station = new ScreenStation("窗体工位");
+            var serve = new ScreenFindModel { InstanceName = "窗体模板" };
             DS.Container.AddOrUpdate<IFindModelServe>(null, serve.InstanceName, nameof(ScreenFindModel), serve);
             var ctl = new UserControl();
             var titled = new UserControl();
@@ -127,25 +127,25 @@ namespace AT.Tests
             DS.ShowDebugView("带图标", new UserControl(), null);
             var views = Opened<DebugView>(4);
 
-            Assert.Equal(new[] { "调试.J11工位", "模板1", "控件", "带图标" }, views.Select(v => v.Text));
+            Assert.Equal(new[] { "调试.窗体工位", "模板1", "控件", "带图标" }, views.Select(v => v.Text));
             Assert.Same(views[0], station.UD.Parent);
             Assert.Same(views[1], serve.Item.Parent);
             Assert.Same(views[2], ctl.Parent);
             Assert.Same(views[3], titled.Parent);
             Assert.Same(ico, views[3].IconOptions.SvgImage);
 
-            DS.ShowDebugView("J11工位");
-            Assert.Equal("调试.J11工位", Opened<DebugView>(5)[4].Text);
+            DS.ShowDebugView("窗体工位");
+            Assert.Equal("调试.窗体工位", Opened<DebugView>(5)[4].Text);
             Assert.Same(Opened<DebugView>(5)[4], station.UD.Parent);
         }
 
         [Fact]
-        public void J12_ShowStationViewShowsNotifyStationsAndPermissions()
+        public void ShowStationViewShowsNotifyStationsAndPermissions()
         {
-            var station = new ScreenStation("J12工位");
-            var other = new ScreenStation("J12工位B");
+            var station = new ScreenStation("调试工位");
+            var other = new ScreenStation("调试工位B");
             DS.ConfigService.Save("工位调试控件配置", new StationDebugCtlConfig { SplitPosition = 321 }, false, false);
-            var permission = new StationPermissionItem { StationName = "J12工位" };
+            var permission = new StationPermissionItem { StationName = "调试工位" };
             permission.Items.Add(new UserLevelPermissionItem { UserLevel = UserLevel.一级 });
             permission.Items[0].PermissionControls.Add(new PermissionControl { Name = "执行", Enable = false });
             DS.Config.StationPermissionItems.Add(permission);
@@ -154,7 +154,7 @@ namespace AT.Tests
             try
             {
                 DS.Mode = DeviceMode.生产;
-                DS.ShowStationView("J12工位");
+                DS.ShowStationView("调试工位");
                 var view = Opened<DebugStationView>(1).Single();
                 // 没有窗口管理器时 X 不激活窗口: 像窗口管理器那样引发 Activated
                 typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { EventArgs.Empty });
@@ -163,14 +163,14 @@ namespace AT.Tests
                 var operation = Find<TabPane>(view, "tabOperation");
                 Assert.Equal("信息提示", ui.SelectedPage.Caption);
                 Assert.Same(DS.NotifyG.GetUICtl(), ui.SelectedPage.Controls.Cast<Control>().Single());
-                Assert.Same(station.UI, ui.Pages.Single(p => p.Caption == "J12工位").Controls.Cast<Control>().Single());
-                Assert.Same(station.UD, operation.Pages.Single(p => p.Caption == "J12工位").Controls.Cast<Control>().Single());
+                Assert.Same(station.UI, ui.Pages.Single(p => p.Caption == "调试工位").Controls.Cast<Control>().Single());
+                Assert.Same(station.UD, operation.Pages.Single(p => p.Caption == "调试工位").Controls.Cast<Control>().Single());
                 Assert.False(station.Run.Enabled);
                 Assert.Equal(321, Find<Control>(view, "panelWindow").Width);
                 Assert.Equal(DeviceMode.调试, DS.Mode);
 
                 // 选中工位的操作页时显示它的界面
-                operation.SelectedPage = (TabNavigationPage)operation.Pages.Single(p => p.Caption == "J12工位B");
+                operation.SelectedPage = (TabNavigationPage)operation.Pages.Single(p => p.Caption == "调试工位B");
                 Assert.Same(other, ui.SelectedPage.Tag);
                 Assert.Same(other.UI, ui.SelectedPage.Controls.Cast<Control>().Single());
 
@@ -189,20 +189,20 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J13_ShowDataQueryViewHasTabPerModuleWithQueryControl()
+        public void ShowDataQueryViewHasTabPerModuleWithQueryControl()
         {
-            var station = new ScreenStation("J13工位");
+            var station = new ScreenStation("查询工位");
             DS.ShowDataQueryView();
             DS.ShowDataQueryView();
             var view = Opened<QueryDataView>(1).Single();
 
             var pages = Find<TabPane>(view, "tpUI").Pages.ToList();
-            Assert.Same(station.UQ, pages.Single(p => p.Caption == "J13工位").Controls.Cast<Control>().Single());
+            Assert.Same(station.UQ, pages.Single(p => p.Caption == "查询工位").Controls.Cast<Control>().Single());
             Assert.DoesNotContain(pages, p => p.Caption == "通知服务");
         }
 
         [Fact]
-        public void J14_LogViewShowsNotifyPanelOnce()
+        public void LogViewShowsNotifyPanelOnce()
         {
             DS.ShowLogView();
             DS.ShowLogView();
@@ -219,7 +219,7 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J14_SettingViewEditsAndSavesDeviceConfig()
+        public void SettingViewEditsAndSavesDeviceConfig()
         {
             DS.ShowSettingView();
             DS.ShowSettingView();
@@ -227,13 +227,13 @@ namespace AT.Tests
             var grid = view.Controls.OfType<PropertyGrid>().Single();
             Assert.Same(DS.Config, grid.SelectedObject);
 
-            var item = new StationPermissionItem { StationName = "J14工位" };
+            var item = new StationPermissionItem { StationName = "设置工位" };
             DS.Config.StationPermissionItems.Add(item);
             try
             {
                 view.Controls.OfType<Button>().Single(b => b.Text == "保存").PerformClick();
                 Assert.Equal("信息|设备配置保存成功", TestHost.LastLine);
-                Assert.Contains(DS.ConfigService.Read<DeviceServiceConfig>("设备配置", false).StationPermissionItems, p => p.StationName == "J14工位");
+                Assert.Contains(DS.ConfigService.Read<DeviceServiceConfig>("设备配置", false).StationPermissionItems, p => p.StationName == "设置工位");
             }
             finally
             {
@@ -243,7 +243,7 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J14_AboutViewShowsLibraryAndBundleVersions()
+        public void AboutViewShowsLibraryAndBundleVersions()
         {
             DS.ShowAboutView();
             DS.ShowAboutView();
@@ -254,7 +254,7 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J15_InputDialogsReturnTextAndRefuseEmpty()
+        public void InputDialogsReturnTextAndRefuseEmpty()
         {
             var name = new InputNameDialog();
             DialogResult result = DialogResult.None;
@@ -286,7 +286,7 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J15_PropertyViewEditsPara()
+        public void PropertyViewEditsPara()
         {
             var para = new StationDebugCtlConfig { SplitPosition = 10 };
             var view = new PropertyView { Para = para };
@@ -306,9 +306,9 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J15_FormsAndControlsTranslateAndFollowLanguageChange()
+        public void FormsAndControlsTranslateAndFollowLanguageChange()
         {
-            var language = new ScreenLanguage { InstanceName = "J15语言" };
+            var language = new ScreenLanguage { InstanceName = "翻译语言" };
             DS.Container.AddOrUpdate<ILanguageService>(null, language.InstanceName, nameof(ScreenLanguage), language);
             try
             {

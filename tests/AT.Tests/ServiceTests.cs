@@ -8,7 +8,7 @@ using Xunit;
 namespace AT.Tests
 {
     /// <summary>
-    /// J3 服务查找与设备模式, J10 服务预览
+    /// 服务查找与设备模式, 服务预览
     /// </summary>
     public class ServiceTests
     {
