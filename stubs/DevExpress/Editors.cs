@@ -1,5 +1,5 @@
 // DevExpress 替身 (stand-in), 编辑器部分: DevExpress.XtraEditors。
-// 只依据本项目调用方 (基础库, 004 商店) 的用法编写, 不是 DevExpress 的源码。
+// 只依据本项目调用方 (基础库, 商店插件) 的用法编写, 不是 DevExpress 的源码。
 // 每个控件都派生自最接近的 WinForms 控件, 在 Mono WinForms 下可以真实显示和操作。
 using System;
 using System.ComponentModel;

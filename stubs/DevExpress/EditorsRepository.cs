@@ -1,5 +1,5 @@
 // DevExpress 替身 (stand-in), 编辑器属性部分: DevExpress.XtraEditors.Repository / .Controls / .DXErrorProvider。
-// 只依据本项目调用方 (基础库, 004 商店) 的用法编写, 不是 DevExpress 的源码。
+// 只依据本项目调用方 (基础库, 商店插件) 的用法编写, 不是 DevExpress 的源码。
 // 每个编辑器的 Properties 对象把设置转给所属的 WinForms 控件。
 using System.Collections.Generic;
 using System.ComponentModel;

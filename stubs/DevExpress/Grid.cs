@@ -1,5 +1,5 @@
 // DevExpress 替身 (stand-in), 表格部分: DevExpress.XtraGrid (.Views.Base / .Views.Grid / .Columns)。
-// 只依据本项目调用方 (004 商店的 ModuleInstalledCtl) 的用法编写, 不是 DevExpress 的源码。
+// 只依据本项目调用方 (商店插件的 ModuleInstalledCtl) 的用法编写, 不是 DevExpress 的源码。
 // GridControl 内含一个 DataGridView 显示 DataSource; GridView 的列 (FieldName/Caption/Visible...) 应用到它上面。
 using System;
 using System.Collections.Generic;

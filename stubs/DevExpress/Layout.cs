@@ -1,5 +1,5 @@
 // DevExpress 替身 (stand-in), 布局部分: DevExpress.XtraLayout / DevExpress.XtraLayout.Utils。
-// 只依据本项目调用方 (基础库, 004 商店) 的用法编写, 不是 DevExpress 的源码。
+// 只依据本项目调用方 (基础库, 商店插件) 的用法编写, 不是 DevExpress 的源码。
 // LayoutControl 按各布局项在设计器中的位置/大小摆放控件, 并把项的标题 (Text) 画成 Label。
 using System;
 using System.Collections.Generic;

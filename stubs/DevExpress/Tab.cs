@@ -1,5 +1,5 @@
 // DevExpress 替身 (stand-in), 选项卡部分: DevExpress.XtraTab。
-// 只依据本项目调用方 (004 商店的 StoreView) 的用法编写, 不是 DevExpress 的源码。
+// 只依据本项目调用方 (商店插件的 StoreView) 的用法编写, 不是 DevExpress 的源码。
 // XtraTabControl 即 WinForms TabControl, XtraTabPage 即 TabPage。
 using System.ComponentModel;
 using System.Windows.Forms;

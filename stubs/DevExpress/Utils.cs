@@ -1,5 +1,5 @@
 // DevExpress 替身 (stand-in), 公共部分: DevExpress.Utils / DevExpress.Utils.Svg / DevExpress.LookAndFeel。
-// 只依据本项目调用方 (基础库, 004 商店) 的用法编写, 不是 DevExpress 的源码。
+// 只依据本项目调用方 (基础库, 商店插件) 的用法编写, 不是 DevExpress 的源码。
 using System.Collections.Generic;
 using System.Drawing;
 
