@@ -29,7 +29,7 @@ namespace AT.Service.StoreClient.Control
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ModuleInstalledCtl));
-            this.lcUser = new DevExpress.XtraLayout.LayoutControl();
+            this.lcModuleInstalled = new DevExpress.XtraLayout.LayoutControl();
             this.sbUpdate = new DevExpress.XtraEditors.SimpleButton();
             this.scModuleSearch = new DevExpress.XtraEditors.SearchControl();
             this.gridInstalled = new DevExpress.XtraGrid.GridControl();
@@ -47,8 +47,8 @@ namespace AT.Service.StoreClient.Control
             this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem5 = new DevExpress.XtraLayout.LayoutControlItem();
-            ((System.ComponentModel.ISupportInitialize)(this.lcUser)).BeginInit();
-            this.lcUser.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.lcModuleInstalled)).BeginInit();
+            this.lcModuleInstalled.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.scModuleSearch.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridInstalled)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
@@ -59,21 +59,21 @@ namespace AT.Service.StoreClient.Control
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem5)).BeginInit();
             this.SuspendLayout();
             // 
-            // lcUser
+            // lcModuleInstalled
             // 
-            this.lcUser.Controls.Add(this.sbUpdate);
-            this.lcUser.Controls.Add(this.scModuleSearch);
-            this.lcUser.Controls.Add(this.btnSearch);
-            this.lcUser.Controls.Add(this.gridInstalled);
-            this.lcUser.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lcUser.Location = new System.Drawing.Point(0, 0);
-            this.lcUser.Margin = new System.Windows.Forms.Padding(5, 7, 5, 7);
-            this.lcUser.Name = "lcUser";
-            this.lcUser.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new System.Drawing.Rectangle(1029, 413, 650, 400);
-            this.lcUser.Root = this.Root;
-            this.lcUser.Size = new System.Drawing.Size(1760, 1422);
-            this.lcUser.TabIndex = 1;
-            this.lcUser.Text = "layoutControl1";
+            this.lcModuleInstalled.Controls.Add(this.sbUpdate);
+            this.lcModuleInstalled.Controls.Add(this.scModuleSearch);
+            this.lcModuleInstalled.Controls.Add(this.btnSearch);
+            this.lcModuleInstalled.Controls.Add(this.gridInstalled);
+            this.lcModuleInstalled.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lcModuleInstalled.Location = new System.Drawing.Point(0, 0);
+            this.lcModuleInstalled.Margin = new System.Windows.Forms.Padding(5, 7, 5, 7);
+            this.lcModuleInstalled.Name = "lcModuleInstalled";
+            this.lcModuleInstalled.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new System.Drawing.Rectangle(1029, 413, 650, 400);
+            this.lcModuleInstalled.Root = this.Root;
+            this.lcModuleInstalled.Size = new System.Drawing.Size(1760, 1422);
+            this.lcModuleInstalled.TabIndex = 1;
+            this.lcModuleInstalled.Text = "layoutControl1";
             // 
             // sbUpdate
             // 
@@ -86,7 +86,7 @@ namespace AT.Service.StoreClient.Control
             this.sbUpdate.MinimumSize = new System.Drawing.Size(0, 53);
             this.sbUpdate.Name = "sbUpdate";
             this.sbUpdate.Size = new System.Drawing.Size(260, 53);
-            this.sbUpdate.StyleController = this.lcUser;
+            this.sbUpdate.StyleController = this.lcModuleInstalled;
             this.sbUpdate.TabIndex = 9;
             this.sbUpdate.Text = "一键更新";
             this.sbUpdate.ToolTip = "更新可更新版本";
@@ -110,7 +110,7 @@ namespace AT.Service.StoreClient.Control
             new DevExpress.XtraEditors.Repository.SearchButton()});
             this.scModuleSearch.Properties.Client = this.gridInstalled;
             this.scModuleSearch.Size = new System.Drawing.Size(1190, 53);
-            this.scModuleSearch.StyleController = this.lcUser;
+            this.scModuleSearch.StyleController = this.lcModuleInstalled;
             this.scModuleSearch.TabIndex = 4;
             this.scModuleSearch.ToolTip = "搜索";
             // 
@@ -261,7 +261,7 @@ namespace AT.Service.StoreClient.Control
             this.btnSearch.MinimumSize = new System.Drawing.Size(0, 53);
             this.btnSearch.Name = "btnSearch";
             this.btnSearch.Size = new System.Drawing.Size(260, 53);
-            this.btnSearch.StyleController = this.lcUser;
+            this.btnSearch.StyleController = this.lcModuleInstalled;
             this.btnSearch.TabIndex = 8;
             this.btnSearch.Text = "查询";
             this.btnSearch.ToolTip = "卸载";
@@ -323,13 +323,13 @@ namespace AT.Service.StoreClient.Control
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(13F, 29F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.lcUser);
+            this.Controls.Add(this.lcModuleInstalled);
             this.Margin = new System.Windows.Forms.Padding(5, 7, 5, 7);
             this.Name = "ModuleInstalledCtl";
             this.Size = new System.Drawing.Size(1760, 1422);
-            this.Load += new System.EventHandler(this.UserManageCtl_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.lcUser)).EndInit();
-            this.lcUser.ResumeLayout(false);
+            this.Load += new System.EventHandler(this.ModuleInstalledCtl_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.lcModuleInstalled)).EndInit();
+            this.lcModuleInstalled.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.scModuleSearch.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridInstalled)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
@@ -345,7 +345,7 @@ namespace AT.Service.StoreClient.Control
 
         #endregion
 
-        private DevExpress.XtraLayout.LayoutControl lcUser;
+        private DevExpress.XtraLayout.LayoutControl lcModuleInstalled;
         private DevExpress.XtraGrid.GridControl gridInstalled;
         private DevExpress.XtraLayout.LayoutControlGroup Root;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem3;

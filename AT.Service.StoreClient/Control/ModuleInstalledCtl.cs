@@ -22,14 +22,14 @@ namespace AT.Service.StoreClient.Control
     {
         private Store storeService = null;
         private List<BundleInfoView>  bundleInfo=null;
-        private List<Module> module = null;
+        private List<Module> modules = null;
         private DataTable data = null;
         public ModuleInstalledCtl()
         {
             InitializeComponent();  
         }
 
-        private void UserManageCtl_Load(object sender, EventArgs e)
+        private void ModuleInstalledCtl_Load(object sender, EventArgs e)
         {
             try
             {
@@ -70,8 +70,8 @@ namespace AT.Service.StoreClient.Control
                     {
                         bundleInfo = ContainerManage.Instance.GetBundleInfo();
                         if (bundleInfo == null) return;
-                        module = (List<Module>)this.Invoke(new Func<List<Module>>(storeService.GetModuleAll));
-                        if (module == null) return;
+                        modules = (List<Module>)this.Invoke(new Func<List<Module>>(storeService.GetModuleAll));
+                        if (modules == null) return;
 
                         m = null;
                         this.Invoke(new Action(() =>
@@ -87,14 +87,14 @@ namespace AT.Service.StoreClient.Control
                         string mess;
                         Version[] versions;
 
-                        m = module.Find(p => p.Name == "容器");
+                        m = modules.Find(p => p.Name == "容器");
                         if (m != null)
                         {
                             storeService.client.GetVersions(m.Id.ToString(),storeService.OperationID, out isSucess, out mess, out versions);
                             if (versions?.Length > 0) DownModule(m.Name, m.Category, versions.OrderByDescending(p => new System.Version(p.Name)).First());
                         }
 
-                        m = module.Find(p => p.Name == "Halcon函数");
+                        m = modules.Find(p => p.Name == "Halcon函数");
                         if (m != null)
                         {
                             storeService.client.GetVersions(m.Id.ToString(), storeService.OperationID, out isSucess, out mess, out versions);
@@ -104,13 +104,12 @@ namespace AT.Service.StoreClient.Control
                         foreach (var item in bundleInfo)
                         {
                             m = null;
-                            m = module.Find(p => p.Name == item.Name);
+                            m = modules.Find(p => p.Name == item.Name);
                             if (m == null)
                             {
                                 WriteValue(item.Name, "商店没货");
                                 continue;
                             }
-                            string nowVersion = string.Empty;
                             storeService.client.GetVersions(m.Id.ToString(), storeService.OperationID, out isSucess, out mess, out versions);
 
                             if (versions == null)
@@ -187,7 +186,7 @@ namespace AT.Service.StoreClient.Control
                     {
                         int contentLen = stream.Read(buffer, 0, bufferLen);
                         if (contentLen == 0) { break; }
-                        WriteValue(muduleName, $"已更新至:{Convert.ToString(fs.Position * 100 / fLenSource)}");
+                        WriteValue(muduleName, $"已更新至:{fs.Position * 100 / fLenSource}");
                         this.Invoke(new Action(gridInstalled.Refresh));
                         fs.Write(buffer, 0, contentLen);
                         System.Threading.Thread.Sleep(20);

@@ -120,8 +120,7 @@ namespace AT.Service.StoreClient.Model
                     return false;
                 }
                 //检测注册频率
-                bool? result = client.RegisterFrequencyOut();
-                if (result == true)
+                if (client.RegisterFrequencyOut() == true)
                 {
                     NotifyG.Error("注册频率过高,1小时内只能注册一个帐号");
                     return false;
@@ -701,13 +700,13 @@ namespace AT.Service.StoreClient.Model
                         return false;
                     }
 
-                    using (StreamWithProgress fss = new StreamWithProgress(fs))
+                    using (StreamWithProgress progressStream = new StreamWithProgress(fs))
                     {
-                        fss.ProgressChanged += UploadStreamWithProgress_ProgressChanged;
+                        progressStream.ProgressChanged += UploadStreamWithProgress_ProgressChanged;
                         clientUpLoad = new StoreServiceClient();
                         bool result = false;
                         string message;
-                        if (clientUpLoad.UpLoadFile(targetFileName, fs.Length, operationID, fss, out result, out message))
+                        if (clientUpLoad.UpLoadFile(targetFileName, fs.Length, operationID, progressStream, out result, out message))
                         {
                             if (storeView != null && storeView.IsHandleCreated)
                                 storeView.Close();
@@ -755,12 +754,12 @@ namespace AT.Service.StoreClient.Model
 
             try
             {
-                bool result1 = false, success = false;
-                string message1;
+                bool isOutTime = false, success = false;
+                string message;
                 System.IO.Stream stream;
 
-                fileSize = client.DownLoadFile(fileName, operationID, out result1, out success, out message1, out stream);
-                if (result1)
+                fileSize = client.DownLoadFile(fileName, operationID, out isOutTime, out success, out message, out stream);
+                if (isOutTime)
                 {
                     if (storeView != null && storeView.IsHandleCreated)
                         storeView.Close();
@@ -768,7 +767,7 @@ namespace AT.Service.StoreClient.Model
                 }
                 if (!success)
                 {
-                    NotifyG.Error(message1);
+                    NotifyG.Error(message);
                 }
                 return stream;
             }

@@ -152,7 +152,7 @@ namespace AT.Service.StoreClient.View
             this.Text = "商店管理";
             this.TopMost = true;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.StoreManageView_Load);
+            this.Load += new System.EventHandler(this.StoreView_Load);
             ((System.ComponentModel.ISupportInitialize)(this.xtraTabControlStore)).EndInit();
             this.xtraTabControlStore.ResumeLayout(false);
             this.xtraTabPageUser.ResumeLayout(false);

@@ -15,7 +15,7 @@ namespace AT.Service.StoreClient.View
             InitializeComponent();
         }
 
-        private void StoreManageView_Load(object sender, EventArgs e)
+        private void StoreView_Load(object sender, EventArgs e)
         {
             try
             {

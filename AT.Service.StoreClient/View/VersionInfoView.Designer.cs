@@ -464,7 +464,7 @@ namespace AT.Service.StoreClient.View
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "版本";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.VersionInfoView_FormClosing);
-            this.Load += new System.EventHandler(this.EditUserView_Load);
+            this.Load += new System.EventHandler(this.VersionInfoView_Load);
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
             this.layoutControl1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.ceVersionEnable.Properties)).EndInit();

@@ -39,7 +39,7 @@ namespace AT.Service.StoreClient.View
             InitializeComponent();
         }
 
-        private void EditUserView_Load(object sender, EventArgs e)
+        private void VersionInfoView_Load(object sender, EventArgs e)
         {
             try
             {
@@ -179,8 +179,8 @@ namespace AT.Service.StoreClient.View
                             NotifyG.Error("添加失败,版本为空");
                             return;
                         }
-                        var cvs = store.GetVersions(this.ModuleView.moduleInfo.Id.ToString());
-                        if (cvs.Exists(p => p.Name == Version.Name))
+                        var existingVersions = store.GetVersions(this.ModuleView.moduleInfo.Id.ToString());
+                        if (existingVersions.Exists(p => p.Name == Version.Name))
                         {
                             NotifyG.Error(Version.Name + "版本已存在。");
                             return;
@@ -246,10 +246,10 @@ namespace AT.Service.StoreClient.View
                     if (MessageBox.Show("是否覆盖 " + Version.ExecuteCodeFileName + "?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
 
                 lciProgressBar.ContentVisible = true;
-                var v = CheckVersion(dialog.FileName);
-                if (!string.IsNullOrEmpty(v))
+                var error = CheckVersion(dialog.FileName);
+                if (!string.IsNullOrEmpty(error))
                 {
-                    lciProgressBar.Text = v;
+                    lciProgressBar.Text = error;
                     return;
                 }
                 isUpDown = true;
@@ -313,27 +313,27 @@ namespace AT.Service.StoreClient.View
                         btnUpdateSoundCode.Enabled = false;
                         this.Refresh();
 
-                        long l = 0;
-                        var s = store.DownLoadFile(Version.ExecuteCodeFileName, out l);
-                        if (s == null)
+                        long fileSize = 0;
+                        var stream = store.DownLoadFile(Version.ExecuteCodeFileName, out fileSize);
+                        if (stream == null)
                         {
                             NotifyG.Error("下载失败:" + Version.ExecuteCodeFileName);
                             return;
                         }
 
-                        var d = System.Environment.CurrentDirectory + "\\" + ModuleView.moduleInfo.Category.ToString();
-                        if (!Directory.Exists(d)) Directory.CreateDirectory(d);
+                        var folder = System.Environment.CurrentDirectory + "\\" + ModuleView.moduleInfo.Category.ToString();
+                        if (!Directory.Exists(folder)) Directory.CreateDirectory(folder);
 
-                        var f = d + "\\" + Path.GetFileName(Version.ExecuteCodeFileName);
+                        var filePath = folder + "\\" + Path.GetFileName(Version.ExecuteCodeFileName);
 
-                        using (s)
-                        using (FileStream fs = new FileStream(f, FileMode.Create, FileAccess.Write))
+                        using (stream)
+                        using (FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                         {
-                            var cnt = 2048;
-                            byte[] b = new byte[cnt];
+                            var bufferLength = 2048;
+                            byte[] buffer = new byte[bufferLength];
                             while (true)
                             {
-                                var count = s.Read(b, 0, cnt);
+                                var count = stream.Read(buffer, 0, bufferLength);
 
                                 if (count == 0 || this.IsDisposed || isUpDownAbort)
                                 {
@@ -342,10 +342,10 @@ namespace AT.Service.StoreClient.View
                                 else
                                 {
                                     //写入本地文件流
-                                    fs.Write(b, 0, count);
+                                    fs.Write(buffer, 0, count);
 
                                     //进度显示
-                                    pbcUpdateDown.Position = (int)(fs.Position * 100 / l);
+                                    pbcUpdateDown.Position = (int)(fs.Position * 100 / fileSize);
                                     pbcUpdateDown.Refresh();
                                     Application.DoEvents();
                                     Thread.Sleep(1);
@@ -353,7 +353,7 @@ namespace AT.Service.StoreClient.View
                             }
                             fs.Close();
                             //关闭窗体中止的下载: 删去不完整的文件, 不报成功
-                            if (this.IsDisposed || isUpDownAbort) { File.Delete(f); return; }
+                            if (this.IsDisposed || isUpDownAbort) { File.Delete(filePath); return; }
 
                             lciProgressBar.Text = "下载成功,需要重启软件,启动时安装.";
                         }
@@ -471,22 +471,22 @@ namespace AT.Service.StoreClient.View
                         btnUpdateSoundCode.Enabled = false;
                         this.Refresh();
 
-                        long l = 0;
-                        var s = store.DownLoadFile(Version.SourceCodeFileName, out l);
-                        if (s == null)
+                        long fileSize = 0;
+                        var stream = store.DownLoadFile(Version.SourceCodeFileName, out fileSize);
+                        if (stream == null)
                         {
                             NotifyG.Error("下载失败:" + Version.SourceCodeFileName);
                             return;
                         }
 
-                        using (s)
+                        using (stream)
                         using (FileStream fs = new FileStream(newFile, FileMode.CreateNew, FileAccess.Write))
                         {
-                            var cnt = 2048;
-                            byte[] b = new byte[cnt];
+                            var bufferLength = 2048;
+                            byte[] buffer = new byte[bufferLength];
                             while (true)
                             {
-                                var count = s.Read(b, 0, cnt);
+                                var count = stream.Read(buffer, 0, bufferLength);
                                 if ((count == 0 || this.IsDisposed || isUpDownAbort))
                                 {
                                     break;
@@ -494,10 +494,10 @@ namespace AT.Service.StoreClient.View
                                 else
                                 {
                                     //写入本地文件流
-                                    fs.Write(b, 0, count);
+                                    fs.Write(buffer, 0, count);
 
                                     //进度显示
-                                    pbcUpdateDown.Position = (int)(fs.Position * 100 / l);
+                                    pbcUpdateDown.Position = (int)(fs.Position * 100 / fileSize);
                                     pbcUpdateDown.Refresh();
                                     Application.DoEvents();
                                     Thread.Sleep(1);
@@ -528,10 +528,10 @@ namespace AT.Service.StoreClient.View
         {
             try
             {
-                using (var f = new ZipFile(filePath))
+                using (var zip = new ZipFile(filePath))
                 {
 
-                if (f.FindEntry(@"Manifest.xml", true) == -1)
+                if (zip.FindEntry(@"Manifest.xml", true) == -1)
                 {
                     return "请上传正确模块,缺少Manifest.xml文件";
                 }
@@ -543,7 +543,7 @@ namespace AT.Service.StoreClient.View
 
                 using (FileStream fs = new FileStream(manifestPath, FileMode.Create))
                 {
-                    Stream inFileStream = f.GetInputStream(f.GetEntry("Manifest.xml"));
+                    Stream inFileStream = zip.GetInputStream(zip.GetEntry("Manifest.xml"));
                     byte[] buffer = new byte[10240];
                     int len = 0;
                     while ((len = inFileStream.Read(buffer, 0, 10240)) > 0)
@@ -566,11 +566,11 @@ namespace AT.Service.StoreClient.View
 
                 File.Delete(manifestPath);
 
-                var path1 = dir + @"\" + MainDllFile;
+                var dllPath = dir + @"\" + MainDllFile;
 
-                using (FileStream fs = new FileStream(path1, FileMode.Create))
+                using (FileStream fs = new FileStream(dllPath, FileMode.Create))
                 {
-                    Stream inFileStream = f.GetInputStream(f.GetEntry(MainDllFile));
+                    Stream inFileStream = zip.GetInputStream(zip.GetEntry(MainDllFile));
                     byte[] buffer = new byte[10240];
                     int len = 0;
                     while ((len = inFileStream.Read(buffer, 0, 10240)) > 0)
@@ -584,13 +584,13 @@ namespace AT.Service.StoreClient.View
                     inFileStream.Close();
                 }
 
-                Version.Name = FileVersionInfo.GetVersionInfo(path1).FileVersion;
-                File.Delete(path1);
+                Version.Name = FileVersionInfo.GetVersionInfo(dllPath).FileVersion;
+                File.Delete(dllPath);
                 Directory.Delete(dir, true);
 
                 //查询此模块版本是否存在
-                var cvs = store.GetVersions(this.ModuleView.moduleInfo.Id.ToString());
-                if (cvs?.Exists(p => p.Name == Version.Name) != true)
+                var existingVersions = store.GetVersions(this.ModuleView.moduleInfo.Id.ToString());
+                if (existingVersions?.Exists(p => p.Name == Version.Name) != true)
                 {
                     if (MessageBox.Show("模块第一个版本,系统将根据上传版本信息填写模块资料?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     {
