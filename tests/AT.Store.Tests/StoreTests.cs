@@ -120,14 +120,14 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J19_StartRegistersStoreUnderBundleName()
+        public void StartRegistersStoreUnderBundleName()
         {
             Assert.IsType<Store>(DS.StoreService);
             Assert.Same(DS.StoreService, DS.Container.Get<IStoreService>("商店"));
         }
 
         [Fact]
-        public void J24_ShowStoreViewOpensLoginThenStore()
+        public void ShowStoreViewOpensLoginThenStore()
         {
             Store.LoginOut();
             Store.ShowStoreView();
@@ -145,7 +145,7 @@ namespace AT.Tests
         }
     
         [Fact]
-        public void J20_AccountThroughLoginViewAndUserCtl()
+        public void AccountThroughLoginViewAndUserCtl()
         {
             Store.LoginOut();
             Store.ShowStoreView();
@@ -198,7 +198,7 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J21_ModulesThroughModuleCtlAndModuleView()
+        public void ModulesThroughModuleCtlAndModuleView()
         {
             var view = ShowStore();
             var ctl = Find<ModuleCtl>(view, "moduleCtl1");
@@ -242,7 +242,7 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J22_VersionsFilesAndVersionInfoView()
+        public void VersionsFilesAndVersionInfoView()
         {
             Assert.True(Store.Login("admin", "admin"));
             var module = Store.GetModule(Store.AddModule(new Module { Name = "模块丙", Category = "Service", Enable = true }));
@@ -305,7 +305,7 @@ namespace AT.Tests
         }
 
         [Fact]
-        public void J23_OneClickUpdateDownloadsNewestVersion()
+        public void OneClickUpdateDownloadsNewestVersion()
         {
             Assert.True(Store.Login("admin", "admin"));
             // 商店中与本地插件同名的模块 (本地版本 1.0.0.0)
