@@ -72,10 +72,10 @@ namespace AT.Service.Configuration.Model
                 }
 
                 string productModel = GetProductModel(followProductModel);
-                var pres = Collection<T>().FindOne(x => x.InstanceName == instanceName && x.ProductModel == productModel);
-                if (pres != null)
+                var stored = Collection<T>().FindOne(x => x.InstanceName == instanceName && x.ProductModel == productModel);
+                if (stored != null)
                 {
-                    return pres;
+                    return stored;
                 }
 
                 //没有则创建默认配置
@@ -110,24 +110,24 @@ namespace AT.Service.Configuration.Model
                 config.ProductModel = GetProductModel(followProductModel);
                 config.LastModifyTime = DateTime.Now.ToString();
 
-                T column = col.FindOne(x => x.InstanceName == instanceName && x.ProductModel == config.ProductModel);
+                T stored = col.FindOne(x => x.InstanceName == instanceName && x.ProductModel == config.ProductModel);
                 var args = new ConfigChangeEventArgs { InstanceName = instanceName };
 
-                if (column == null) //没有则创建
+                if (stored == null) //没有则创建
                 {
                     config.CreateTime = DateTime.Now.ToString("yyyMMdd HH:mm:ss");
                     col.Insert(config);
                 }
                 else//有则更新
                 {
-                    config.ID = column.ID;
-                    config.CreateTime = column.CreateTime;
+                    config.ID = stored.ID;
+                    config.CreateTime = stored.CreateTime;
                     if (!col.Update(config))
                     {
                         return false;
                     }
 
-                    args.ValueChange = (DS.ProductModelService as ProductModelService)?.TypeValueChange(column, config) ?? args.ValueChange;
+                    args.ValueChange = (DS.ProductModelService as ProductModelService)?.TypeValueChange(stored, config) ?? args.ValueChange;
                     if (EnableValueChangeLog)
                     {
                         ProductModelService.LogValueChange(config, args.ValueChange);

@@ -313,11 +313,11 @@ namespace AT.Service.Configuration.Model
 
                 var col = db.GetCollection<T>(typeof(T).FullName.Replace('.', '_'), BsonAutoId.ObjectId);
 
-                var pres = col.FindOne(x => x.InstanceName == instanceName);
+                var stored = col.FindOne(x => x.InstanceName == instanceName);
 
-                if (pres != null)
+                if (stored != null)
                 {
-                    return pres;
+                    return stored;
                 }
 
                 if (result == null)
@@ -360,9 +360,9 @@ namespace AT.Service.Configuration.Model
 
                 config.LastModifyTime = DateTime.Now.ToString();
 
-                T column = col.FindOne(x => x.InstanceName == instanceName);
+                T stored = col.FindOne(x => x.InstanceName == instanceName);
 
-                if (column == null) //没有则创建
+                if (stored == null) //没有则创建
                 {
                     config.CreateTime = DateTime.Now.ToString("yyyMMdd HH:mm:ss");
                     return col.Insert(config).IsGuid;
@@ -373,7 +373,7 @@ namespace AT.Service.Configuration.Model
 
                     if (EnableValueChangeLog)
                     {
-                        LogValueChange(config, TypeValueChange(column, config));
+                        LogValueChange(config, TypeValueChange(stored, config));
                     }
 
                     return result;
@@ -428,19 +428,19 @@ namespace AT.Service.Configuration.Model
 
                         dynamic oldDic = propInfo.GetValue(oldInstance);
 
-                        dynamic oldKeys = oldDic.Values;
+                        dynamic oldValues = oldDic.Values;
 
                         dynamic newDic = propInfo.GetValue(newInstance);
 
-                        dynamic newKeys = newDic.Values;
+                        dynamic newValues = newDic.Values;
 
-                        for (int i = 0; i < oldKeys.Count; i++)
+                        for (int i = 0; i < oldValues.Count; i++)
                         {
-                            for (int j = 0; j < newKeys.Count; j++)
+                            for (int j = 0; j < newValues.Count; j++)
                             {
-                                if (oldKeys[i].Name == newKeys[j].Name)
+                                if (oldValues[i].Name == newValues[j].Name)
                                 {
-                                    result.AddRange(TypeValueChange(oldKeys[i], newKeys[j]));
+                                    result.AddRange(TypeValueChange(oldValues[i], newValues[j]));
                                     break;
                                 }
                             }
