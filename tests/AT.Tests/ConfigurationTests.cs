@@ -18,7 +18,7 @@ namespace AT.Tests
     public class DemoConfigStation : StationBase<DemoConfig>, IStationBase { }
 
     /// <summary>
-    /// J16 配置插件启动, J17 产品型号, J18 模块配置保存, J4 模块基类的配置部分
+    /// 配置插件启动, 产品型号, 模块配置保存, 模块基类的配置部分
     /// </summary>
     public class ConfigurationTests
     {
@@ -48,24 +48,24 @@ namespace AT.Tests
             int changes = 0;
             EventHandler handler = (s, e) => changes++;
             models.CurrentProductModelChangle += handler;
-            Assert.True(models.Add("J17型号"));
-            Assert.True(models.SetProductModel("J17型号"));
+            Assert.True(models.Add("测试型号"));
+            Assert.True(models.SetProductModel("测试型号"));
             models.CurrentProductModelChangle -= handler;
             Assert.True(changes > 0);
-            Assert.Equal("J17型号", models.CurrentProductModel);
-            models.StandardModel = "J17型号";
+            Assert.Equal("测试型号", models.CurrentProductModel);
+            models.StandardModel = "测试型号";
 
             Assert.True(models.ConfigSave());
-            Assert.Contains("配置修改|测试员() 产品型号服务 (CurrentProductType)  默认产品型号 -> J17型号", TestHost.Notify.Lines);
+            Assert.Contains("配置修改|测试员() 产品型号服务 (CurrentProductType)  默认产品型号 -> 测试型号", TestHost.Notify.Lines);
 
-            var folder = Path.Combine(TestHost.WorkDir, "Config", "Project", "测试设备", "J17型号");
+            var folder = Path.Combine(TestHost.WorkDir, "Config", "Project", "测试设备", "测试型号");
             Directory.CreateDirectory(folder);
-            configs.Save("J17模块", new DemoConfig { Speed = 5 }, true);
-            Assert.True(models.Delete("J17型号"));
+            configs.Save("型号模块", new DemoConfig { Speed = 5 }, true);
+            Assert.True(models.Delete("测试型号"));
             Assert.False(Directory.Exists(folder));
-            Assert.DoesNotContain("J17型号", models.ProductModels);
+            Assert.DoesNotContain("测试型号", models.ProductModels);
             Assert.Equal("默认产品型号", models.CurrentProductModel);
-            Assert.DoesNotContain(configs.FindAll<DemoConfig>(), p => p.ProductModel == "J17型号");
+            Assert.DoesNotContain(configs.FindAll<DemoConfig>(), p => p.ProductModel == "测试型号");
             models.StandardModel = "";
             Assert.Equal("默认产品型号", models.StandardModel);
             models.ConfigSave();
@@ -103,27 +103,27 @@ namespace AT.Tests
             configs.ConfigChanged += handler;
             try
             {
-                var config = configs.Read<DemoConfig>("J18模块", false);
-                Assert.Equal((10, "J18模块"), (config.Speed, config.InstanceName));
+                var config = configs.Read<DemoConfig>("保存模块", false);
+                Assert.Equal((10, "保存模块"), (config.Speed, config.InstanceName));
                 config.Speed = 20;
-                Assert.True(configs.Save("J18模块", config, false));
+                Assert.True(configs.Save("保存模块", config, false));
                 var change = changed.Last().ValueChange.Single(p => p.Name == "Speed");
                 Assert.Equal((10, 20, "速度"), ((int)change.OldValue, (int)change.NewValue, change.DisplayName));
-                Assert.Contains("配置修改|测试员() J18模块 速度(Speed)  10 -> 20", TestHost.Notify.Lines);
-                Assert.Equal(20, configs.Read<DemoConfig>("J18模块", false).Speed);
+                Assert.Contains("配置修改|测试员() 保存模块 速度(Speed)  10 -> 20", TestHost.Notify.Lines);
+                Assert.Equal(20, configs.Read<DemoConfig>("保存模块", false).Speed);
 
                 // 另存一个新对象: 按实例名称更新同一条配置
-                Assert.True(configs.Save("J18模块", new DemoConfig { Speed = 30 }, false, false));
-                Assert.Single(configs.FindAll<DemoConfig>(), p => p.InstanceName == "J18模块");
+                Assert.True(configs.Save("保存模块", new DemoConfig { Speed = 30 }, false, false));
+                Assert.Single(configs.FindAll<DemoConfig>(), p => p.InstanceName == "保存模块");
 
-                var other = configs.Read<DemoConfig>("J18其他", false);
+                var other = configs.Read<DemoConfig>("保存其他", false);
                 Assert.True(configs.Delete<DemoConfig>(other.ID));
-                configs.Read<DemoConfig>("J18其他", false);
-                var again = configs.FindAll<DemoConfig>().Single(p => p.InstanceName == "J18其他");
-                Assert.True(configs.Delete<DemoConfig>("J18其他", again.CreateTime));
-                Assert.True(configs.Delete<DemoConfig>("J18模块"));
-                Assert.Empty(configs.FindAll<DemoConfig>().Where(p => p.InstanceName.StartsWith("J18")));
-                Assert.False(configs.Delete<DemoConfig>("J18模块"));
+                configs.Read<DemoConfig>("保存其他", false);
+                var again = configs.FindAll<DemoConfig>().Single(p => p.InstanceName == "保存其他");
+                Assert.True(configs.Delete<DemoConfig>("保存其他", again.CreateTime));
+                Assert.True(configs.Delete<DemoConfig>("保存模块"));
+                Assert.Empty(configs.FindAll<DemoConfig>().Where(p => p.InstanceName.StartsWith("保存")));
+                Assert.False(configs.Delete<DemoConfig>("保存模块"));
             }
             finally
             {
@@ -134,16 +134,16 @@ namespace AT.Tests
         [Fact]
         public void ModuleConfigFollowsTheProductModel()
         {
-            models.Add("J4型号");
-            var station = new DemoConfigStation { InstanceName = "J4工位", FollowProductModel = true };
+            models.Add("跟随型号");
+            var station = new DemoConfigStation { InstanceName = "跟随工位", FollowProductModel = true };
             Assert.True(station.Init());
             Assert.Equal(ModuleCategory.Station, station.Category);
             station.config.Speed = 40;
             Assert.True(station.ConfigSave());
 
-            models.SetProductModel("J4型号");
+            models.SetProductModel("跟随型号");
             Assert.Equal(10, station.config.Speed);
-            Assert.Equal("J4型号", station.config.ProductModel);
+            Assert.Equal("跟随型号", station.config.ProductModel);
             station.config.Speed = 50;
             station.ConfigSave();
 
@@ -151,8 +151,8 @@ namespace AT.Tests
             Assert.Equal(40, station.config.Speed);
 
             Assert.True(station.ConfigDelete());
-            Assert.Empty(configs.FindAll<DemoConfig>().Where(p => p.InstanceName == "J4工位"));
-            models.Delete("J4型号");
+            Assert.Empty(configs.FindAll<DemoConfig>().Where(p => p.InstanceName == "跟随工位"));
+            models.Delete("跟随型号");
         }
     }
 }
