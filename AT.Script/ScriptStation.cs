@@ -34,15 +34,15 @@ public class ScriptStation : ScriptBase {
             positionResult = positionStation.Execute("SN", image);
 
             if (positionResult?.IsSucceed ?? false) {
-                SendResults1(true);
+                SendResultsToPLC(true);
             }
             else {
-                SendResults1(false);
+                SendResultsToPLC(false);
             }            
         } catch (Exception ex) {
             NotifyGError(ex.ToString());
             //请求标志已清零: 告诉PLC失败
-            if (requested) SendResults1(false);
+            if (requested) SendResultsToPLC(false);
             return false;
         }
         return true;
@@ -77,8 +77,7 @@ public class ScriptStation : ScriptBase {
         try {
             if (results) {
                 var str_text= $"{positionResult.Items[0].Machine.Point.Row:0.000};{positionResult.Items[0].Machine.Point.Column:0.000};0;{positionResult.Items[0].Machine.Angle:0.000}";
-                string str_send = str_text + "\r\n";
-                var ret = tCPClient.SendWait(str_send);
+                var ret = tCPClient.SendWait(str_text + "\r\n");
                 NotifyGAdd(positionStation.StationName + "结果已发送给机器人:指令" + str_text );
 
                 if (ret.Contains("OK"))
@@ -105,7 +104,7 @@ public class ScriptStation : ScriptBase {
         }        
     }
 
-    private void SendResults1(bool results)
+    private void SendResultsToPLC(bool results)
     {
         try
         {
