@@ -9,7 +9,7 @@ using Xunit;
 namespace AT.Script.Tests
 {
     /// <summary>
-    /// J5 脚本基类: 经由工作区脚本 ScriptStation
+    /// 脚本基类: 经由工作区脚本 ScriptStation
     /// </summary>
     public class ScriptBaseTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace AT.Script.Tests
 {
     /// <summary>
-    /// J25 工作区脚本: 设备替身按脚本查找的名称注册在容器中, 像程序一样运行 ScriptStation.Execute
+    /// 工作区脚本: 设备替身按脚本查找的名称注册在容器中, 像程序一样运行 ScriptStation.Execute
     /// </summary>
     public class ScriptTests
     {
